@@ -1,0 +1,255 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+
+namespace Synchro
+{
+	/// <summary>
+	/// Summary description for ButtonCTL.
+	/// </summary>
+	public class ButtonBoxCTL : System.Windows.Forms.UserControl
+	{
+		#region Declaration
+
+		/// <summary> 
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components;
+
+		protected System.Drawing.Bitmap image;
+		protected bool autofit;
+		protected const int BUTTONMOUSEDOWN = 300;
+		protected const int BUTTONMOUSEUP = 301;
+		protected const int BUTTONMOUSEMOVE = 302;
+		protected const int BUTTONMOUSELEAVE = 303;
+		protected Color glowcolor = Color.Blue;
+		/// <summary>
+		/// True from a left press until release. While it is set, move and leave are ignored, so
+		/// the pressed look stays even after the pointer leaves.
+		/// </summary>
+		private bool mdstatus;
+		private int mStatus = BUTTONMOUSELEAVE;
+		private System.Drawing.Imaging.BitmapData BaseData;  
+		private System.Drawing.Imaging.BitmapData BmpData;
+		private IntPtr ptrBase;
+		private IntPtr ptrBmp;
+		private int bytesBase;
+		private int bytesBmp;
+		private byte[] addressBase;
+		private byte[] addressBmp;
+		private System.Drawing.Bitmap bmp;
+
+		#endregion
+		#region Constructor
+		public ButtonBoxCTL()
+		{
+			// This call is required by the Windows.Forms Designer.
+			InitializeComponent();
+
+			// Double buffering avoids flicker, since every hover or press change repaints the
+			// whole control.
+			this.SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+			this.MouseDown += new MouseEventHandler(ButtonCTL_MouseDown);
+			this.MouseUp += new MouseEventHandler(ButtonCTL_MouseUp);
+			this.MouseMove += new MouseEventHandler(ButtonCTL_MouseMove);
+			this.MouseLeave += new EventHandler(ButtonCTL_MouseLeave);
+			if(image == null)
+			{
+				// Blank bitmaps at the designer size of 32x32 ensure that OnPaint and ButtonGlow
+				// never see null before Image is set.
+				image = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
+				bmp = new Bitmap(image.Width, image.Height);
+				this.BackgroundImage = null;
+				this.Invalidate();
+			}
+		}
+		#endregion
+		#region "Properties"
+
+		public Bitmap Image
+		{
+			get{ return image; }
+			set
+			{
+				// Copies the caller's bitmap, so the caller keeps ownership of its own. bmp is
+				// recreated at the same size because ButtonGlow locks both bitmaps with image's
+				// rectangle.
+				image = new Bitmap(value);
+				bmp = new Bitmap(image.Width, image.Height);
+				if(autofit)
+					AutoFitControl();
+				this.Invalidate();
+			}
+		}
+
+		public bool AutoFit
+		{
+			get { return autofit; }
+			set
+			{
+				if(value)
+					AutoFitControl();
+				autofit = value;
+				// Changing the width raises OnResize, which refits the control now that autofit is
+				// set.
+				this.Width+= 1;
+			}
+		}
+
+		public Color GlowColor
+		{
+			get { return glowcolor; }
+			set
+			{
+				glowcolor = value;
+				this.Invalidate();
+			}
+		}
+		#endregion
+
+		#region "Methods"
+		
+		protected void AutoFitControl()
+		{
+			int borderOffset = 0;
+			// FixedSingle adds one pixel per side and Fixed3D two. A 32x32 image with Fixed3D
+			// gives a 36x36 control.
+			if(this.BorderStyle == BorderStyle.FixedSingle)
+				borderOffset = 2;
+			else if(this.BorderStyle == BorderStyle.Fixed3D)
+				borderOffset = 4;
+			this.Width = image.Width + borderOffset;
+			this.Height = image.Height + borderOffset;
+		}
+
+		#endregion
+
+		#region "Event"
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			// Hover and press both draw bmp. They differ only by the blend ButtonGlow used: 0.6
+			// for hover, 0.4 for press.
+			if(mStatus == BUTTONMOUSEMOVE)
+				e.Graphics.DrawImage(bmp, (this.ClientSize.Width - bmp.Width)/2, (this.ClientSize.Height - bmp.Height)/2);
+			else if(mStatus == BUTTONMOUSEDOWN)
+				e.Graphics.DrawImage(bmp, (this.ClientSize.Width - bmp.Width)/2, (this.ClientSize.Height - bmp.Height)/2);
+			else
+			{ if(image != null)
+				e.Graphics.DrawImage(image, (this.ClientSize.Width - image.Width)/2, (this.ClientSize.Height - image.Height)/2); }
+		}
+
+		protected override void OnResize(EventArgs e)
+		{
+			base.OnResize(e);
+			if(autofit)
+				AutoFitControl();
+			this.Invalidate();
+		}
+
+		private void ButtonCTL_MouseDown(object sender, MouseEventArgs e)
+		{
+			if(e.Button == MouseButtons.Left)
+			{    mStatus = BUTTONMOUSEDOWN;
+				mdstatus = true;
+				ButtonGlow(glowcolor, 0.4f);
+				this.Invalidate();}
+		}
+
+		private void ButtonCTL_MouseUp(object sender, MouseEventArgs e)
+		{
+			if(mdstatus)
+			{	mStatus = BUTTONMOUSELEAVE;
+				mdstatus = false;
+				this.Invalidate();}
+		} 
+
+		private void ButtonCTL_MouseMove(object sender, MouseEventArgs e)
+		{
+			if(mStatus != BUTTONMOUSEMOVE && !mdstatus)
+			{    mStatus = BUTTONMOUSEMOVE;
+				ButtonGlow(glowcolor, 0.6f);
+				this.Invalidate();}		
+		}
+
+		private void ButtonCTL_MouseLeave(object sender, EventArgs e)
+		{
+			if(mStatus != BUTTONMOUSELEAVE && !mdstatus)
+			{    mStatus = BUTTONMOUSELEAVE;
+				this.Invalidate();}		
+		}
+		#endregion
+
+		#region "Private Method"
+
+		/// <summary>
+		/// Mixes each pixel toward gcol as base*(1-blend)+glow*blend. For example, a channel of 100
+		/// with glow 255 at 0.6 gives 40+153=193. Fully transparent pixels are skipped and keep
+		/// bmp's previous bytes.
+		/// </summary>
+		private void ButtonGlow(Color gcol, float blend)
+		{
+			BaseData = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+			BmpData = bmp.LockBits(new Rectangle(0, 0, image.Width, image.Height), System.Drawing.Imaging.ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+			ptrBase = BaseData.Scan0;	
+			ptrBmp = BmpData.Scan0;
+			// Stride is negative for bottom-up bitmaps, so its absolute value times the height
+			// gives the byte count.
+			bytesBase = System.Math.Abs(BaseData.Stride) * image.Height;
+			addressBase = new byte[bytesBase];
+			bytesBmp = System.Math.Abs(BmpData.Stride) * image.Height;
+			addressBmp = new byte[bytesBmp];
+			Marshal.Copy(ptrBase, addressBase, 0, bytesBase);
+			Marshal.Copy(ptrBmp, addressBmp, 0, bytesBmp);
+			for(int i = 0; i < addressBase.Length; i+=4)
+			{
+				if(!addressBase[i + 3].Equals(System.Convert.ToByte(0)))
+				{    addressBmp[i] = (byte)(addressBase[i] * (1f-blend) + gcol.B * blend);
+					addressBmp[i + 1] = (byte)(addressBase[i + 1] * (1f-blend) + gcol.G * blend);
+					addressBmp[i + 2] = (byte)(addressBase[i + 2] * (1f-blend) + gcol.R * blend);
+					addressBmp[i + 3] = addressBase[i + 3];}
+			}
+			Marshal.Copy(addressBmp, 0, ptrBmp, bytesBmp);
+			image.UnlockBits(BaseData);
+			bmp.UnlockBits(BmpData);
+		}
+		#endregion
+
+		#region Component Designer generated code
+		/// <summary> 
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing && (components != null) )
+				components.Dispose();
+			base.Dispose( disposing );
+		}
+
+		#region Component Designer generated code
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			// 
+			// ButtonCTL
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.BackColor = System.Drawing.Color.Transparent;
+			this.Name = "ButtonCTL";
+			this.Size = new System.Drawing.Size(32, 32);
+			this.ResumeLayout(false);
+
+		}
+		#endregion
+		#endregion
+	}
+}

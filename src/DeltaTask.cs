@@ -1,0 +1,7 @@
+using Microsoft.Win32;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+
+namespace Synchro
+{
+}
