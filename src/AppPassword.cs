@@ -201,7 +201,7 @@ namespace Synchro
 		/// "abcd…". Encoding.Default is the system ANSI code page, so the hash depends on that code
 		/// page.
 		/// </summary>
-		private string EnCryptPass(string pass)
+		internal static string EnCryptPass(string pass)
 		{
 			//create & initialize object of SHA256 cryptographic hashing algorithm.
 			SHA256 objEncryptPass = SHA256.Create();

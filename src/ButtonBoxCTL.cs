@@ -10,7 +10,7 @@ namespace Synchro
 	/// <summary>
 	/// Summary description for ButtonCTL.
 	/// </summary>
-	public class ButtonBoxCTL : System.Windows.Forms.UserControl
+	public class ButtonCTL : System.Windows.Forms.UserControl
 	{
 		#region Declaration
 
@@ -20,7 +20,12 @@ namespace Synchro
 		private System.ComponentModel.IContainer components;
 
 		protected System.Drawing.Bitmap image;
+		protected System.Drawing.Bitmap activeimage;
 		protected bool autofit;
+		/// <summary>
+		/// A disabled button draws its image greyed, shows no hover or press and raises no Click.
+		/// </summary>
+		protected bool disabled;
 		protected const int BUTTONMOUSEDOWN = 300;
 		protected const int BUTTONMOUSEUP = 301;
 		protected const int BUTTONMOUSEMOVE = 302;
@@ -44,7 +49,7 @@ namespace Synchro
 
 		#endregion
 		#region Constructor
-		public ButtonBoxCTL()
+		public ButtonCTL()
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
@@ -81,6 +86,26 @@ namespace Synchro
 				bmp = new Bitmap(image.Width, image.Height);
 				if(autofit)
 					AutoFitControl();
+				this.Invalidate();
+			}
+		}
+
+		public Bitmap ActiveImage
+		{
+			get{ return activeimage; }
+			set
+			{
+				activeimage = new Bitmap(value);
+				this.Invalidate();
+			}
+		}
+
+		public bool Disabled
+		{
+			get { return disabled; }
+			set
+			{
+				disabled = value;
 				this.Invalidate();
 			}
 		}
@@ -132,15 +157,25 @@ namespace Synchro
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
-			// Hover and press both draw bmp. They differ only by the blend ButtonGlow used: 0.6
-			// for hover, 0.4 for press.
-			if(mStatus == BUTTONMOUSEMOVE)
+			// Hover draws the active image when one is set; otherwise hover and press both draw
+			// bmp, and differ only by the blend ButtonGlow used: 0.6 for hover, 0.4 for press.
+			if(disabled)
+				ControlPaint.DrawImageDisabled(e.Graphics, image, (this.ClientSize.Width - image.Width)/2, (this.ClientSize.Height - image.Height)/2, this.BackColor);
+			else if(mStatus == BUTTONMOUSEMOVE && activeimage != null)
+				e.Graphics.DrawImage(activeimage, (this.ClientSize.Width - activeimage.Width)/2, (this.ClientSize.Height - activeimage.Height)/2);
+			else if(mStatus == BUTTONMOUSEMOVE)
 				e.Graphics.DrawImage(bmp, (this.ClientSize.Width - bmp.Width)/2, (this.ClientSize.Height - bmp.Height)/2);
 			else if(mStatus == BUTTONMOUSEDOWN)
 				e.Graphics.DrawImage(bmp, (this.ClientSize.Width - bmp.Width)/2, (this.ClientSize.Height - bmp.Height)/2);
 			else
 			{ if(image != null)
 				e.Graphics.DrawImage(image, (this.ClientSize.Width - image.Width)/2, (this.ClientSize.Height - image.Height)/2); }
+		}
+
+		protected override void OnClick(EventArgs e)
+		{
+			if(!disabled)
+				base.OnClick(e);
 		}
 
 		protected override void OnResize(EventArgs e)
