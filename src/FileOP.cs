@@ -45,9 +45,9 @@ namespace Synchro
         public static bool IsInRootPath(string file)
         {
 
-            char[] ch ={'\\'};
+            char[] ch ={Path.DirectorySeparatorChar};
 
-            // A path with no backslash splits into one piece, e.g. "a.txt" gives 1 and "C:\a.txt"
+            // A path with no separator splits into one piece, e.g. "a.txt" gives 1 and "C:\a.txt"
             // gives 2.
             if (file.Split(ch).Length == 1)
             {

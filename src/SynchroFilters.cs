@@ -35,7 +35,7 @@ namespace Synchro
         {
             // Only the first segment of the relative path is compared. For example, "bin\x.dll"
             // gives "bin", so deeper folders inherit the match of their top folder.
-            string checkFile = file.Split('\\')[0];
+            string checkFile = file.Split(Path.DirectorySeparatorChar)[0];
             string pathname = "";
             foreach (string pathstr in filter)
             {
@@ -73,7 +73,7 @@ namespace Synchro
         {
             if (filter.Count == 0)
                 return false;
-            string[] subpath = new string[]{ "\\" };
+            string[] subpath = new string[]{ Path.DirectorySeparatorChar.ToString() };
             // Assumes file starts with dir and has at least one segment after it; otherwise
             // indexing [0] throws.
             string checkFile = file.Substring(dir.Length).Split(subpath, StringSplitOptions.RemoveEmptyEntries)[0];
@@ -83,7 +83,7 @@ namespace Synchro
             {
                 if (isSamePath(dir, pathstr))
                 {
-                    string[] subpath2 = new string[]{ "\\" };
+                    string[] subpath2 = new string[]{ Path.DirectorySeparatorChar.ToString() };
                     pathname = pathstr.Substring(dir.Length).Split(subpath2, StringSplitOptions.RemoveEmptyEntries)[0];
                     // if Path contains wildcard
                     if (pathname.StartsWith("*"))
@@ -130,7 +130,7 @@ namespace Synchro
         {
             if (Path.GetPathRoot(dir) == Path.GetPathRoot(filter))
             {
-                string[] subpath = new string[] { "\\" };
+                string[] subpath = new string[] { Path.DirectorySeparatorChar.ToString() };
                 string[] dirarr = dir.Split(subpath, StringSplitOptions.RemoveEmptyEntries);
                 string[] filterarr = filter.Split(subpath, StringSplitOptions.RemoveEmptyEntries);
                 if (filterarr.Length < dirarr.Length)

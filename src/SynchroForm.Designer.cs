@@ -25,6 +25,10 @@ namespace Synchro
             this.buttonCTLOpen = new ButtonCTL();
             this.buttonCTLSave = new ButtonCTL();
             this.buttonCTLSaveAs = new ButtonCTL();
+            this.buttonCTLSynchro = new ButtonCTL();
+            this.buttonCTLStartRealTime = new ButtonCTL();
+            this.buttonCTLStopRealTime = new ButtonCTL();
+            this.textBoxLog = new System.Windows.Forms.TextBox();
             this.listViewTasks = new System.Windows.Forms.ListView();
             this.columnTaskName = new System.Windows.Forms.ColumnHeader();
             this.columnSource = new System.Windows.Forms.ColumnHeader();
@@ -45,6 +49,9 @@ namespace Synchro
             this.panelToolbar.Controls.Add(this.buttonCTLOpen);
             this.panelToolbar.Controls.Add(this.buttonCTLSave);
             this.panelToolbar.Controls.Add(this.buttonCTLSaveAs);
+            this.panelToolbar.Controls.Add(this.buttonCTLSynchro);
+            this.panelToolbar.Controls.Add(this.buttonCTLStartRealTime);
+            this.panelToolbar.Controls.Add(this.buttonCTLStopRealTime);
             this.panelToolbar.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelToolbar.Location = new System.Drawing.Point(0, 0);
             this.panelToolbar.Name = "panelToolbar";
@@ -135,6 +142,61 @@ namespace Synchro
             this.buttonCTLSaveAs.TabIndex = 5;
             this.toolTipButtons.SetToolTip(this.buttonCTLSaveAs, "Save As");
             // 
+            // buttonCTLSynchro
+            // 
+            this.buttonCTLSynchro.ActiveImage = global::Synchro.Properties.Resources.SynchroAct;
+            this.buttonCTLSynchro.AutoFit = true;
+            this.buttonCTLSynchro.BackColor = System.Drawing.Color.Transparent;
+            this.buttonCTLSynchro.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.buttonCTLSynchro.GlowColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
+            this.buttonCTLSynchro.Image = global::Synchro.Properties.Resources.Synchro;
+            this.buttonCTLSynchro.Location = new System.Drawing.Point(280, 6);
+            this.buttonCTLSynchro.Name = "buttonCTLSynchro";
+            this.buttonCTLSynchro.Size = new System.Drawing.Size(32, 32);
+            this.buttonCTLSynchro.TabIndex = 6;
+            this.toolTipButtons.SetToolTip(this.buttonCTLSynchro, "Synchronize");
+            // 
+            // buttonCTLStartRealTime
+            // 
+            this.buttonCTLStartRealTime.ActiveImage = global::Synchro.Properties.Resources.StartRealTimeAct;
+            this.buttonCTLStartRealTime.AutoFit = true;
+            this.buttonCTLStartRealTime.BackColor = System.Drawing.Color.Transparent;
+            this.buttonCTLStartRealTime.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.buttonCTLStartRealTime.GlowColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
+            this.buttonCTLStartRealTime.Image = global::Synchro.Properties.Resources.StartRealTime;
+            this.buttonCTLStartRealTime.Location = new System.Drawing.Point(320, 6);
+            this.buttonCTLStartRealTime.Name = "buttonCTLStartRealTime";
+            this.buttonCTLStartRealTime.Size = new System.Drawing.Size(32, 32);
+            this.buttonCTLStartRealTime.TabIndex = 7;
+            this.toolTipButtons.SetToolTip(this.buttonCTLStartRealTime, "Start RealTime");
+            // 
+            // buttonCTLStopRealTime
+            // 
+            this.buttonCTLStopRealTime.ActiveImage = global::Synchro.Properties.Resources.StopRealTimeAct;
+            this.buttonCTLStopRealTime.AutoFit = true;
+            this.buttonCTLStopRealTime.BackColor = System.Drawing.Color.Transparent;
+            this.buttonCTLStopRealTime.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.buttonCTLStopRealTime.Disabled = true;
+            this.buttonCTLStopRealTime.GlowColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
+            this.buttonCTLStopRealTime.Image = global::Synchro.Properties.Resources.StopRealTime;
+            this.buttonCTLStopRealTime.Location = new System.Drawing.Point(360, 6);
+            this.buttonCTLStopRealTime.Name = "buttonCTLStopRealTime";
+            this.buttonCTLStopRealTime.Size = new System.Drawing.Size(32, 32);
+            this.buttonCTLStopRealTime.TabIndex = 8;
+            this.toolTipButtons.SetToolTip(this.buttonCTLStopRealTime, "Stop RealTime");
+            // 
+            // textBoxLog
+            // 
+            this.textBoxLog.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.textBoxLog.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.textBoxLog.Location = new System.Drawing.Point(0, 300);
+            this.textBoxLog.Multiline = true;
+            this.textBoxLog.Name = "textBoxLog";
+            this.textBoxLog.ReadOnly = true;
+            this.textBoxLog.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.textBoxLog.Size = new System.Drawing.Size(760, 120);
+            this.textBoxLog.TabIndex = 2;
+            // 
             // listViewTasks
             // 
             this.listViewTasks.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
@@ -150,7 +212,7 @@ namespace Synchro
             this.listViewTasks.HideSelection = false;
             this.listViewTasks.Location = new System.Drawing.Point(0, 44);
             this.listViewTasks.Name = "listViewTasks";
-            this.listViewTasks.Size = new System.Drawing.Size(760, 376);
+            this.listViewTasks.Size = new System.Drawing.Size(760, 256);
             this.listViewTasks.TabIndex = 1;
             this.listViewTasks.UseCompatibleStateImageBehavior = false;
             this.listViewTasks.View = System.Windows.Forms.View.Details;
@@ -198,6 +260,7 @@ namespace Synchro
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(32)))), ((int)(((byte)(128)))), ((int)(((byte)(255)))));
             this.ClientSize = new System.Drawing.Size(760, 420);
             this.Controls.Add(this.listViewTasks);
+            this.Controls.Add(this.textBoxLog);
             this.Controls.Add(this.panelToolbar);
             this.Name = "SynchroForm";
             this.Text = "Synchro";
@@ -205,6 +268,7 @@ namespace Synchro
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SynchroForm_FormClosing);
             this.panelToolbar.ResumeLayout(false);
             this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         #endregion
@@ -216,6 +280,10 @@ namespace Synchro
         private ButtonCTL buttonCTLOpen;
         private ButtonCTL buttonCTLSave;
         private ButtonCTL buttonCTLSaveAs;
+        private ButtonCTL buttonCTLSynchro;
+        private ButtonCTL buttonCTLStartRealTime;
+        private ButtonCTL buttonCTLStopRealTime;
+        private System.Windows.Forms.TextBox textBoxLog;
         private System.Windows.Forms.ListView listViewTasks;
         private System.Windows.Forms.ColumnHeader columnTaskName;
         private System.Windows.Forms.ColumnHeader columnSource;

@@ -24,6 +24,11 @@ namespace Synchro
         /// </summary>
         private List<SynchroTaskData> tasklist = new List<SynchroTaskData>();
 
+        /// <summary>
+        /// One watcher for each real-time task while real-time synchronisation runs.
+        /// </summary>
+        private List<SynchroRealTime> realtimelist = new List<SynchroRealTime>();
+
         #endregion
 
         #region Methods
@@ -38,6 +43,9 @@ namespace Synchro
             buttonCTLOpen.Click += new EventHandler(buttonCTLOpen_Click);
             buttonCTLSave.Click += new EventHandler(buttonCTLSave_Click);
             buttonCTLSaveAs.Click += new EventHandler(buttonCTLSaveAs_Click);
+            buttonCTLSynchro.Click += new EventHandler(buttonCTLSynchro_Click);
+            buttonCTLStartRealTime.Click += new EventHandler(buttonCTLStartRealTime_Click);
+            buttonCTLStopRealTime.Click += new EventHandler(buttonCTLStopRealTime_Click);
         }
 
         #endregion
@@ -60,6 +68,9 @@ namespace Synchro
 
         private void SynchroForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // The watchers' timers would otherwise go on reporting to a closed window.
+            StopRealTime();
+
             // A minimised window reports a placeholder location, so its restored one is kept.
             if (this.WindowState == FormWindowState.Normal)
                 config.FormPosition = this.Location;
@@ -129,6 +140,67 @@ namespace Synchro
                 SaveTaskFile(saveTaskFileDialog.FileName);
         }
 
+        private void buttonCTLSynchro_Click(object sender, EventArgs e)
+        {
+            // The selected tasks, or every task when none is selected.
+            List<int> indices = new List<int>();
+            foreach (int index in listViewTasks.SelectedIndices)
+                indices.Add(index);
+            if (indices.Count == 0)
+            {
+                for (int index = 0; index < tasklist.Count; index++)
+                    indices.Add(index);
+            }
+
+            foreach (int index in indices)
+            {
+                Synchronize sync = new Synchronize();
+                sync.SynchroEvent += new SynchroWatcherEventHandler(Synchro_SynchroEvent);
+                string[] result = sync.StartManualSync(tasklist[index]);
+                tasklist[index].LastSyncDateTime = result[1];
+                tasklist[index].SyncStatus = result[2];
+                ShowTask(index);
+            }
+        }
+
+        private void buttonCTLStartRealTime_Click(object sender, EventArgs e)
+        {
+            foreach (SynchroTaskData task in tasklist)
+            {
+                if (task.RealTime)
+                {
+                    SynchroRealTime realtime = new SynchroRealTime();
+                    realtime.SynchroEvent += new SynchroWatcherEventHandler(Synchro_SynchroEvent);
+                    realtimelist.Add(realtime);
+                    realtime.Start(task);
+                }
+            }
+            buttonCTLStartRealTime.Disabled = true;
+            buttonCTLStopRealTime.Disabled = false;
+        }
+
+        private void buttonCTLStopRealTime_Click(object sender, EventArgs e)
+        {
+            StopRealTime();
+        }
+
+        /// <summary>
+        /// Manual sync reports on this thread; real-time sync on timer threads, whose events are
+        /// handed to the window's thread before any control is touched.
+        /// </summary>
+        private void Synchro_SynchroEvent(object sender, SynchroWatcherEventArgs e)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new SynchroWatcherEventHandler(Synchro_SynchroEvent), sender, e);
+                return;
+            }
+
+            textBoxLog.AppendText(e.SynchroLog);
+            if (e.IsModified && tasklist.Contains(e.SynchroData))
+                ShowTask(tasklist.IndexOf(e.SynchroData));
+        }
+
         #endregion
 
         #region Task List
@@ -157,6 +229,24 @@ namespace Synchro
         {
             config.TaskFile = filename;
             config.SaveConfig();
+        }
+
+        private void StopRealTime()
+        {
+            foreach (SynchroRealTime realtime in realtimelist)
+                realtime.Stop();
+            realtimelist.Clear();
+            buttonCTLStartRealTime.Disabled = false;
+            buttonCTLStopRealTime.Disabled = true;
+        }
+
+        /// <summary>
+        /// Refreshes the last sync time and status of one task's row.
+        /// </summary>
+        private void ShowTask(int index)
+        {
+            listViewTasks.Items[index].SubItems[3].Text = tasklist[index].LastSyncDateTime;
+            listViewTasks.Items[index].SubItems[4].Text = tasklist[index].SyncStatus;
         }
 
         private void ShowTaskList()

@@ -48,6 +48,12 @@ namespace Synchro
         /// </summary>
         private bool isLogUpdated;
         private bool isbusy;
+        /// <summary>
+        /// Each two-way handler pauses the other side's watcher while it copies, which holds only
+        /// while one handler runs at a time; Mono raises the watchers' events on several threads at
+        /// once, so the handlers take this lock in turn.
+        /// </summary>
+        private object watchlock = new object();
 
         public SynchroRealTime()
         {
@@ -130,15 +136,15 @@ namespace Synchro
         protected void Initialize()
         {
             syncdata = new SynchroTaskData();
-            WatchSource.Changed += new FileSystemEventHandler(this.SyncWatcher_SourceChanged);
-            WatchSource.Created += new FileSystemEventHandler(this.SyncWatcher_SourceCreated);
-            WatchSource.Deleted += new FileSystemEventHandler(this.SyncWatcher_SourceDeleted);
-            WatchSource.Renamed += new RenamedEventHandler(this.SyncWatcher_SourceRenamed);
+            WatchSource.Changed += delegate(object sender, FileSystemEventArgs e) { lock (watchlock) this.SyncWatcher_SourceChanged(sender, e); };
+            WatchSource.Created += delegate(object sender, FileSystemEventArgs e) { lock (watchlock) this.SyncWatcher_SourceCreated(sender, e); };
+            WatchSource.Deleted += delegate(object sender, FileSystemEventArgs e) { lock (watchlock) this.SyncWatcher_SourceDeleted(sender, e); };
+            WatchSource.Renamed += delegate(object sender, RenamedEventArgs e) { lock (watchlock) this.SyncWatcher_SourceRenamed(sender, e); };
 
-            WatchTarget.Changed += new FileSystemEventHandler(this.SyncWatcher_TargetChanged);
-            WatchTarget.Created += new FileSystemEventHandler(this.SyncWatcher_TargetCreated);
-            WatchTarget.Deleted += new FileSystemEventHandler(this.SyncWatcher_TargetDeleted);
-            WatchTarget.Renamed += new RenamedEventHandler(this.SyncWatcher_TargetRenamed);
+            WatchTarget.Changed += delegate(object sender, FileSystemEventArgs e) { lock (watchlock) this.SyncWatcher_TargetChanged(sender, e); };
+            WatchTarget.Created += delegate(object sender, FileSystemEventArgs e) { lock (watchlock) this.SyncWatcher_TargetCreated(sender, e); };
+            WatchTarget.Deleted += delegate(object sender, FileSystemEventArgs e) { lock (watchlock) this.SyncWatcher_TargetDeleted(sender, e); };
+            WatchTarget.Renamed += delegate(object sender, RenamedEventArgs e) { lock (watchlock) this.SyncWatcher_TargetRenamed(sender, e); };
 
             timerSource.Elapsed += new ElapsedEventHandler(this.timerSource_Tick);
             timerTarget.Elapsed += new ElapsedEventHandler(this.timerTarget_Tick);

@@ -350,13 +350,13 @@ namespace Synchro
         private string ConverttoTarget(string file)
         {
             // Swaps the root prefix, e.g. source "C:\A", target "D:\B", file "C:\A\x.txt" gives
-            // "D:\B\\x.txt"; Windows accepts the doubled separator.
-            return (this.synctask.TargetPath + "\\" + file.Substring(this.synctask.SourcePath.Length, file.Length - this.synctask.SourcePath.Length));
+            // "D:\B\x.txt"; the rest of the path keeps its leading separator.
+            return (this.synctask.TargetPath + file.Substring(this.synctask.SourcePath.Length, file.Length - this.synctask.SourcePath.Length));
         }
 
         private string ConverttoSource(string file)
         {
-            return (this.synctask.SourcePath + "\\" + file.Substring(this.synctask.TargetPath.Length, file.Length - this.synctask.TargetPath.Length));
+            return (this.synctask.SourcePath + file.Substring(this.synctask.TargetPath.Length, file.Length - this.synctask.TargetPath.Length));
         }
 
         private bool isNewer(string sFile, string tFile)
@@ -436,7 +436,9 @@ namespace Synchro
         private bool CheckDriveState()
         {
 
-            if (!Directory.Exists(System.IO.Path.GetPathRoot(synctask.SourcePath)) || !Directory.Exists(System.IO.Path.GetPathRoot(synctask.TargetPath)))
+            // The folders themselves are checked: a missing folder on a present drive is not
+            // accessible either, and LoadFolder could not list it.
+            if (!Directory.Exists(synctask.SourcePath) || !Directory.Exists(synctask.TargetPath))
             {
                 return false;
             }

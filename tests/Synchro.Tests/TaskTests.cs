@@ -172,7 +172,8 @@ namespace Synchro.Tests
             TestEnv.Field<ListView>(form, "listViewTasks").Items[0].Selected = true;
             TestEnv.When(() => TestEnv.Open<TaskForm>() != null, () =>
             {
-                TestEnv.When(() => TestEnv.MessageBox() != null, () => { asked = true; TestEnv.Answer(TestEnv.MessageBox(), "No"); }, 1000);
+                TestEnv.When(() => TestEnv.MessageBox() != null && TestEnv.MessageText(TestEnv.MessageBox()).StartsWith("Details"),
+                    () => { asked = true; TestEnv.Answer(TestEnv.MessageBox(), "No"); }, 1000);
                 TestEnv.Open<TaskForm>().Close();
             });
             TestEnv.Click(TestEnv.Field<ButtonCTL>(form, "buttonCTLEditTask"));
