@@ -28,7 +28,9 @@ namespace Synchro
             this.buttonCTLSynchro = new ButtonCTL();
             this.buttonCTLStartRealTime = new ButtonCTL();
             this.buttonCTLStopRealTime = new ButtonCTL();
+            this.buttonCTLSettings = new ButtonCTL();
             this.textBoxLog = new System.Windows.Forms.TextBox();
+            this.notifyIconSynchro = new System.Windows.Forms.NotifyIcon(this.components);
             this.listViewTasks = new System.Windows.Forms.ListView();
             this.columnTaskName = new System.Windows.Forms.ColumnHeader();
             this.columnSource = new System.Windows.Forms.ColumnHeader();
@@ -52,6 +54,7 @@ namespace Synchro
             this.panelToolbar.Controls.Add(this.buttonCTLSynchro);
             this.panelToolbar.Controls.Add(this.buttonCTLStartRealTime);
             this.panelToolbar.Controls.Add(this.buttonCTLStopRealTime);
+            this.panelToolbar.Controls.Add(this.buttonCTLSettings);
             this.panelToolbar.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelToolbar.Location = new System.Drawing.Point(0, 0);
             this.panelToolbar.Name = "panelToolbar";
@@ -185,6 +188,27 @@ namespace Synchro
             this.buttonCTLStopRealTime.TabIndex = 8;
             this.toolTipButtons.SetToolTip(this.buttonCTLStopRealTime, "Stop RealTime");
             // 
+            // buttonCTLSettings
+            // 
+            this.buttonCTLSettings.ActiveImage = global::Synchro.Properties.Resources.SettingsAct;
+            this.buttonCTLSettings.AutoFit = true;
+            this.buttonCTLSettings.BackColor = System.Drawing.Color.Transparent;
+            this.buttonCTLSettings.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.buttonCTLSettings.GlowColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
+            this.buttonCTLSettings.Image = global::Synchro.Properties.Resources.Settings;
+            this.buttonCTLSettings.Location = new System.Drawing.Point(416, 6);
+            this.buttonCTLSettings.Name = "buttonCTLSettings";
+            this.buttonCTLSettings.Size = new System.Drawing.Size(32, 32);
+            this.buttonCTLSettings.TabIndex = 9;
+            this.toolTipButtons.SetToolTip(this.buttonCTLSettings, "Settings");
+            // 
+            // notifyIconSynchro
+            // 
+            this.notifyIconSynchro.Icon = global::Synchro.Properties.Resources.SynchroBlue;
+            this.notifyIconSynchro.Text = "Synchro";
+            this.notifyIconSynchro.Visible = true;
+            this.notifyIconSynchro.DoubleClick += new System.EventHandler(this.notifyIconSynchro_DoubleClick);
+            // 
             // textBoxLog
             // 
             this.textBoxLog.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -262,10 +286,12 @@ namespace Synchro
             this.Controls.Add(this.listViewTasks);
             this.Controls.Add(this.textBoxLog);
             this.Controls.Add(this.panelToolbar);
+            this.Icon = global::Synchro.Properties.Resources.SynchroBlue;
             this.Name = "SynchroForm";
             this.Text = "Synchro";
             this.Load += new System.EventHandler(this.SynchroForm_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SynchroForm_FormClosing);
+            this.Resize += new System.EventHandler(this.SynchroForm_Resize);
             this.panelToolbar.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -283,7 +309,9 @@ namespace Synchro
         private ButtonCTL buttonCTLSynchro;
         private ButtonCTL buttonCTLStartRealTime;
         private ButtonCTL buttonCTLStopRealTime;
+        private ButtonCTL buttonCTLSettings;
         private System.Windows.Forms.TextBox textBoxLog;
+        private System.Windows.Forms.NotifyIcon notifyIconSynchro;
         private System.Windows.Forms.ListView listViewTasks;
         private System.Windows.Forms.ColumnHeader columnTaskName;
         private System.Windows.Forms.ColumnHeader columnSource;

@@ -1,7 +1,13 @@
+using Synchro.Properties;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace Synchro
 {
@@ -29,6 +35,13 @@ namespace Synchro
         /// </summary>
         private List<SynchroRealTime> realtimelist = new List<SynchroRealTime>();
 
+        /// <summary>
+        /// Whether the tray icon shows the busy (red) icon.
+        /// </summary>
+        private bool isbusy = false;
+
+        private bool restoring = false;
+
         #endregion
 
         #region Methods
@@ -46,6 +59,7 @@ namespace Synchro
             buttonCTLSynchro.Click += new EventHandler(buttonCTLSynchro_Click);
             buttonCTLStartRealTime.Click += new EventHandler(buttonCTLStartRealTime_Click);
             buttonCTLStopRealTime.Click += new EventHandler(buttonCTLStopRealTime_Click);
+            buttonCTLSettings.Click += new EventHandler(buttonCTLSettings_Click);
         }
 
         #endregion
@@ -64,6 +78,34 @@ namespace Synchro
 
             if (config.TaskFile != "")
                 OpenTaskFile(config.TaskFile);
+
+            // SettingsForm writes "/autostart" into the Run value.
+            if (config.MinAutoStart && Array.IndexOf(Args, "/autostart") >= 0)
+                this.WindowState = FormWindowState.Minimized;
+
+            if (config.StartRealTime)
+                StartRealTime();
+
+            if (config.CheckUpdate)
+                CheckForUpdate(ConfigurationManager.AppSettings["UpdateURL"]);
+        }
+
+        /// <summary>
+        /// A minimised window hides into the tray; double-clicking the tray icon shows it again.
+        /// </summary>
+        private void SynchroForm_Resize(object sender, EventArgs e)
+        {
+            if (this.WindowState == FormWindowState.Minimized && !restoring)
+                this.Hide();
+        }
+
+        private void notifyIconSynchro_DoubleClick(object sender, EventArgs e)
+        {
+            restoring = true;
+            this.Show();
+            this.WindowState = FormWindowState.Normal;
+            restoring = false;
+            this.Activate();
         }
 
         private void SynchroForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -165,23 +207,24 @@ namespace Synchro
 
         private void buttonCTLStartRealTime_Click(object sender, EventArgs e)
         {
-            foreach (SynchroTaskData task in tasklist)
-            {
-                if (task.RealTime)
-                {
-                    SynchroRealTime realtime = new SynchroRealTime();
-                    realtime.SynchroEvent += new SynchroWatcherEventHandler(Synchro_SynchroEvent);
-                    realtimelist.Add(realtime);
-                    realtime.Start(task);
-                }
-            }
-            buttonCTLStartRealTime.Disabled = true;
-            buttonCTLStopRealTime.Disabled = false;
+            StartRealTime();
         }
 
         private void buttonCTLStopRealTime_Click(object sender, EventArgs e)
         {
             StopRealTime();
+        }
+
+        /// <summary>
+        /// SettingsForm saves its own copy of the config, so it is loaded again for the new choices
+        /// to take effect.
+        /// </summary>
+        private void buttonCTLSettings_Click(object sender, EventArgs e)
+        {
+            SettingsForm sf = new SettingsForm();
+            sf.StartPosition = FormStartPosition.CenterParent;
+            sf.ShowDialog(this);
+            config.LoadConfig();
         }
 
         /// <summary>
@@ -199,6 +242,84 @@ namespace Synchro
             textBoxLog.AppendText(e.SynchroLog);
             if (e.IsModified && tasklist.Contains(e.SynchroData))
                 ShowTask(tasklist.IndexOf(e.SynchroData));
+
+            if (e.isBusy != isbusy)
+            {
+                isbusy = e.isBusy;
+                notifyIconSynchro.Icon = isbusy ? Resources.SynchroRed : Resources.SynchroBlue;
+            }
+        }
+
+        #endregion
+
+        #region Synchronization
+
+        private void StartRealTime()
+        {
+            foreach (SynchroTaskData task in tasklist)
+            {
+                if (task.RealTime)
+                {
+                    SynchroRealTime realtime = new SynchroRealTime();
+                    realtime.SynchroEvent += new SynchroWatcherEventHandler(Synchro_SynchroEvent);
+                    realtimelist.Add(realtime);
+                    realtime.Start(task);
+                }
+            }
+            buttonCTLStartRealTime.Disabled = true;
+            buttonCTLStopRealTime.Disabled = false;
+
+            if (config.MinStartRealTime)
+                this.WindowState = FormWindowState.Minimized;
+        }
+
+        private void StopRealTime()
+        {
+            foreach (SynchroRealTime realtime in realtimelist)
+                realtime.Stop();
+            realtimelist.Clear();
+            buttonCTLStartRealTime.Disabled = false;
+            buttonCTLStopRealTime.Disabled = true;
+        }
+
+        /// <summary>
+        /// Offers the release that the VersionData at url describes when it is newer than this
+        /// program. An address that cannot be reached, or data that cannot be read, shows nothing.
+        /// </summary>
+        internal void CheckForUpdate(string url)
+        {
+            VersionData data;
+            try
+            {
+                using (WebClient client = new WebClient())
+                {
+                    XmlSerializer serializer = new XmlSerializer(typeof(VersionData));
+                    data = (VersionData)serializer.Deserialize(new StringReader(client.DownloadString(url)));
+                }
+                if (new Version(data.Version) <= Assembly.GetExecutingAssembly().GetName().Version)
+                    return;
+            }
+            catch
+            {
+                return;
+            }
+
+            DialogResult ret = MessageBox.Show(string.Format("{0} {1} is available. Do you want to download it?", data.AppName, data.Version),
+                    "Synchro - Update", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            if (ret != DialogResult.Yes)
+                return;
+
+            string filename = config.GetAppProfileDir() + data.FileName;
+            try
+            {
+                using (WebClient client = new WebClient())
+                    client.DownloadFile(data.URL, filename);
+                MessageBox.Show(string.Format("The update was saved to:\r\n{0}", filename), "Synchro - Update", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch
+            {
+                MessageBox.Show(string.Format("Unable to download the update:\r\n{0}", data.URL), "Synchro - Update", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
 
         #endregion
@@ -229,15 +350,6 @@ namespace Synchro
         {
             config.TaskFile = filename;
             config.SaveConfig();
-        }
-
-        private void StopRealTime()
-        {
-            foreach (SynchroRealTime realtime in realtimelist)
-                realtime.Stop();
-            realtimelist.Clear();
-            buttonCTLStartRealTime.Disabled = false;
-            buttonCTLStopRealTime.Disabled = true;
         }
 
         /// <summary>

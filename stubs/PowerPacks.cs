@@ -39,5 +39,20 @@ namespace Microsoft.VisualBasic.PowerPacks
             foreach (Shape shape in shapes)
                 shape.Draw(e.Graphics);
         }
+
+        /// <summary>
+        /// The shapes scale with the form, as the controls beside them do.
+        /// </summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            foreach (Shape shape in shapes)
+            {
+                if ((specified & BoundsSpecified.Location) != 0)
+                    shape.Location = new Point((int)(shape.Location.X * factor.Width), (int)(shape.Location.Y * factor.Height));
+                if ((specified & BoundsSpecified.Size) != 0)
+                    shape.Size = new Size((int)(shape.Size.Width * factor.Width), (int)(shape.Size.Height * factor.Height));
+            }
+        }
     }
 }

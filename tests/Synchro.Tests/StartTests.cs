@@ -69,7 +69,7 @@ namespace Synchro.Tests
             TestEnv.RunProgram(() =>
             {
                 TestEnv.When(() => TestEnv.Open<Password>() != null, () => TestEnv.Open<Password>().Close());
-                TestEnv.When(() => TestEnv.Open<SynchroForm>() != null, () => { mainShown = true; TestEnv.Open<SynchroForm>().Close(); }, 3000);
+                TestEnv.When(() => TestEnv.Open<SynchroForm>() != null, () => { mainShown = true; TestEnv.Open<SynchroForm>().Close(); }, 3000, false);
             });
 
             Assert.False(mainShown);

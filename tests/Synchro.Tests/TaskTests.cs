@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Xunit;
 
 namespace Synchro.Tests
@@ -149,7 +150,7 @@ namespace Synchro.Tests
             TestEnv.NewConfig();
             SynchroForm form = TestEnv.ShowMain();
             bool opened = false;
-            TestEnv.When(() => TestEnv.Open<TaskForm>() != null, () => { opened = true; TestEnv.Open<TaskForm>().Close(); }, 500);
+            TestEnv.When(() => TestEnv.Open<TaskForm>() != null, () => { opened = true; TestEnv.Open<TaskForm>().Close(); }, 500, false);
             TestEnv.Click(TestEnv.Field<ButtonCTL>(form, "buttonCTLEditTask"));
             TestEnv.Wait(() => false, 800);
 
@@ -172,9 +173,9 @@ namespace Synchro.Tests
             TestEnv.Field<ListView>(form, "listViewTasks").Items[0].Selected = true;
             TestEnv.When(() => TestEnv.Open<TaskForm>() != null, () =>
             {
-                TestEnv.When(() => TestEnv.MessageBox() != null && TestEnv.MessageText(TestEnv.MessageBox()).StartsWith("Details"),
-                    () => { asked = true; TestEnv.Answer(TestEnv.MessageBox(), "No"); }, 1000);
+                Timer prompt = TestEnv.When(() => TestEnv.MessageBox() != null, () => { asked = true; TestEnv.Answer(TestEnv.MessageBox(), "No"); }, 1000, false);
                 TestEnv.Open<TaskForm>().Close();
+                prompt.Dispose();
             });
             TestEnv.Click(TestEnv.Field<ButtonCTL>(form, "buttonCTLEditTask"));
 

@@ -83,9 +83,14 @@ namespace Synchro.Tests
         /// <summary>
         /// A click as the user makes it: through OnClick, which a Disabled ButtonCTL refuses.
         /// </summary>
-        public static void Click(Control c)
+        public static void Click(object control)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+            Raise(control, "OnClick");
+        }
+
+        public static void Raise(object target, string method)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, new object[] { EventArgs.Empty });
         }
 
         public static T Open<T>() where T : Form
@@ -114,10 +119,12 @@ namespace Synchro.Tests
         }
 
         /// <summary>
-        /// Runs action on this thread's message loop once condition holds. Past the bound every open
-        /// window is closed, so that a test whose window never came fails instead of hanging.
+        /// Runs action on this thread's message loop once condition holds. Past the bound a window
+        /// that must come and never did closes every open window, so that the test fails instead of
+        /// hanging; one that may come (must false) is no longer waited for. Dispose the timer that it
+        /// returns to stop waiting sooner.
         /// </summary>
-        public static void When(Func<bool> condition, Action action, int timeoutMs = 15000)
+        public static Timer When(Func<bool> condition, Action action, int timeoutMs = 15000, bool must = true)
         {
             Timer timer = new Timer();
             timer.Interval = 50;
@@ -132,11 +139,15 @@ namespace Synchro.Tests
                 else if (watch.ElapsedMilliseconds > timeoutMs)
                 {
                     timer.Dispose();
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
-                        f.Close();
+                    if (must)
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                            f.Close();
+                    }
                 }
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>
@@ -160,8 +171,10 @@ namespace Synchro.Tests
                 }
             });
             thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            if (!thread.Join(60000))
+                throw new TimeoutException("The program did not end.");
             if (error != null)
                 throw error;
         }
