@@ -40,6 +40,10 @@ namespace Synchro
         /// </summary>
         private bool isbusy = false;
 
+        /// <summary>
+        /// Set while the tray icon restores the window: under Mono, Show raises Resize while the
+        /// window still reports itself minimised.
+        /// </summary>
         private bool restoring = false;
 
         #endregion

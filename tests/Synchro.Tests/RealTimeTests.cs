@@ -6,14 +6,6 @@ namespace Synchro.Tests
 {
     public class RealTimeTests
     {
-        static SynchroForm WindowWith(SynchroTaskData task)
-        {
-            string file = Path.Combine(TestEnv.NewDir(), "tasks.xml");
-            new SynchroTaskData().SaveTaskList(new System.Collections.Generic.List<SynchroTaskData> { task }, file);
-            TestEnv.NewConfig(c => c.TaskFile = file);
-            return TestEnv.ShowMain();
-        }
-
         static string Read(string path)
         {
             try
@@ -29,11 +21,9 @@ namespace Synchro.Tests
         [Fact]
         public void OneWayMirrorsCreateChangeRenameDeleteAndSubfolderUntilStopped()
         {
-            string dir = TestEnv.NewDir();
-            string src = Path.Combine(dir, "src"), tgt = Path.Combine(dir, "tgt");
-            Directory.CreateDirectory(src);
-            Directory.CreateDirectory(tgt);
-            SynchroForm form = WindowWith(TestEnv.Task("Live", src, tgt));
+            string src, tgt;
+            TestEnv.NewFolders(out src, out tgt);
+            SynchroForm form = TestEnv.WindowWith(TestEnv.Task("Live", src, tgt));
             ButtonCTL start = TestEnv.Field<ButtonCTL>(form, "buttonCTLStartRealTime");
             ButtonCTL stop = TestEnv.Field<ButtonCTL>(form, "buttonCTLStopRealTime");
             Assert.True(stop.Disabled);
@@ -73,13 +63,11 @@ namespace Synchro.Tests
         [Fact]
         public void TwoWayBringsTargetFileToSource()
         {
-            string dir = TestEnv.NewDir();
-            string src = Path.Combine(dir, "src"), tgt = Path.Combine(dir, "tgt");
-            Directory.CreateDirectory(src);
-            Directory.CreateDirectory(tgt);
+            string src, tgt;
+            TestEnv.NewFolders(out src, out tgt);
             SynchroTaskData task = TestEnv.Task("Both", src, tgt);
             task.BiSynchro = true;
-            SynchroForm form = WindowWith(task);
+            SynchroForm form = TestEnv.WindowWith(task);
 
             TestEnv.Click(TestEnv.Field<ButtonCTL>(form, "buttonCTLStartRealTime"));
             Thread.Sleep(300);
@@ -95,13 +83,11 @@ namespace Synchro.Tests
         [Fact]
         public void OnlyRealTimeTasksAreWatched()
         {
-            string dir = TestEnv.NewDir();
-            string src = Path.Combine(dir, "src"), tgt = Path.Combine(dir, "tgt");
-            Directory.CreateDirectory(src);
-            Directory.CreateDirectory(tgt);
+            string src, tgt;
+            TestEnv.NewFolders(out src, out tgt);
             SynchroTaskData task = TestEnv.Task("Manual", src, tgt);
             task.RealTime = false;
-            SynchroForm form = WindowWith(task);
+            SynchroForm form = TestEnv.WindowWith(task);
 
             TestEnv.Click(TestEnv.Field<ButtonCTL>(form, "buttonCTLStartRealTime"));
             File.WriteAllText(Path.Combine(src, "a.txt"), "a");

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -12,12 +11,7 @@ namespace Synchro.Tests
         [Fact]
         public void StartOpensWindowWhereItWasWithLastTaskList()
         {
-            string file = Path.Combine(TestEnv.NewDir(), "tasks.xml");
-            SynchroTaskData task = new SynchroTaskData();
-            task.SynchroTaskName = "Docs";
-            task.SourcePath = "/a";
-            task.TargetPath = "/b";
-            task.SaveTaskList(new List<SynchroTaskData> { task }, file);
+            string file = TestEnv.TaskFile(TestEnv.Task("Docs", "/a", "/b"));
             TestEnv.NewConfig(c => { c.TaskFile = file; c.FormPosition = new Point(120, 90); });
 
             Point location = Point.Empty;

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,17 +8,6 @@ namespace Synchro.Tests
 {
     public class SyncTests
     {
-        /// <summary>
-        /// The main window with these tasks, loaded from the task file that the config names.
-        /// </summary>
-        static SynchroForm WindowWith(params SynchroTaskData[] tasks)
-        {
-            string file = Path.Combine(TestEnv.NewDir(), "tasks.xml");
-            new SynchroTaskData().SaveTaskList(tasks.ToList(), file);
-            TestEnv.NewConfig(c => c.TaskFile = file);
-            return TestEnv.ShowMain();
-        }
-
         static void Write(string path, string text, double hoursOld = 0)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -51,7 +39,7 @@ namespace Synchro.Tests
             Write(Path.Combine(src, "upd.txt"), "fresh", 1);
             Write(Path.Combine(tgt, "upd.txt"), "stale", 2);
             Write(Path.Combine(tgt, "only.txt"), "only");
-            SynchroForm form = WindowWith(TestEnv.Task("Docs", src, tgt));
+            SynchroForm form = TestEnv.WindowWith(TestEnv.Task("Docs", src, tgt));
 
             Synchronize(form);
 
@@ -76,7 +64,7 @@ namespace Synchro.Tests
             Write(Path.Combine(tgt, "back.txt"), "back");
             SynchroTaskData task = TestEnv.Task("Both", src, tgt);
             task.BiSynchro = true;
-            SynchroForm form = WindowWith(task);
+            SynchroForm form = TestEnv.WindowWith(task);
 
             Synchronize(form);
 
@@ -101,7 +89,7 @@ namespace Synchro.Tests
             exclude.Exclude.Files.Add("*.tmp");
             Directory.CreateDirectory(include.TargetPath);
             Directory.CreateDirectory(exclude.TargetPath);
-            SynchroForm form = WindowWith(include, exclude);
+            SynchroForm form = TestEnv.WindowWith(include, exclude);
 
             Synchronize(form);
 
@@ -125,7 +113,7 @@ namespace Synchro.Tests
             include.Include.Folders.Add(Path.Combine(src, "a"));
             Directory.CreateDirectory(exclude.TargetPath);
             Directory.CreateDirectory(include.TargetPath);
-            SynchroForm form = WindowWith(exclude, include);
+            SynchroForm form = TestEnv.WindowWith(exclude, include);
 
             Synchronize(form);
 
@@ -139,7 +127,7 @@ namespace Synchro.Tests
         public void MissingSourceIsReportedNotAccessible()
         {
             string dir = TestEnv.NewDir();
-            SynchroForm form = WindowWith(TestEnv.Task("Gone", Path.Combine(dir, "missing"), dir));
+            SynchroForm form = TestEnv.WindowWith(TestEnv.Task("Gone", Path.Combine(dir, "missing"), dir));
 
             Synchronize(form);
 
@@ -158,7 +146,7 @@ namespace Synchro.Tests
             SynchroTaskData two = TestEnv.Task("Two", src, Path.Combine(dir, "two"));
             Directory.CreateDirectory(one.TargetPath);
             Directory.CreateDirectory(two.TargetPath);
-            SynchroForm form = WindowWith(one, two);
+            SynchroForm form = TestEnv.WindowWith(one, two);
 
             TestEnv.Field<ListView>(form, "listViewTasks").Items[1].Selected = true;
             Synchronize(form);

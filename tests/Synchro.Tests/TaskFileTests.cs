@@ -59,9 +59,8 @@ namespace Synchro.Tests
         public void UnreadableFileLeavesListAndFileAsTheyWere()
         {
             string dir = TestEnv.NewDir();
-            string good = Path.Combine(dir, "tasks.xml");
+            string good = TestEnv.TaskFile(TestEnv.Task("One", "/a", "/b"));
             string bad = Path.Combine(dir, "bad.xml");
-            new SynchroTaskData().SaveTaskList(new List<SynchroTaskData> { TestEnv.Task("One", "/a", "/b") }, good);
             File.WriteAllText(bad, "not a task list");
             TestEnv.NewConfig(c => c.TaskFile = good);
             SynchroForm form = TestEnv.ShowMain();

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
@@ -103,10 +102,7 @@ namespace Synchro.Tests
         [Fact]
         public void EditedTaskClosedWithChangesIsSavedOnYes()
         {
-            string file = Path.Combine(TestEnv.NewDir(), "tasks.xml");
-            new SynchroTaskData().SaveTaskList(new List<SynchroTaskData> { TestEnv.Task("Docs", "/a", "/b") }, file);
-            TestEnv.NewConfig(c => c.TaskFile = file);
-            SynchroForm form = TestEnv.ShowMain();
+            SynchroForm form = TestEnv.WindowWith(TestEnv.Task("Docs", "/a", "/b"));
             string prompt = null;
 
             TestEnv.Field<ListView>(form, "listViewTasks").Items[0].Selected = true;
@@ -128,10 +124,7 @@ namespace Synchro.Tests
         [Fact]
         public void DeleteRemovesSelectedTaskOnly()
         {
-            string file = Path.Combine(TestEnv.NewDir(), "tasks.xml");
-            new SynchroTaskData().SaveTaskList(new List<SynchroTaskData> { TestEnv.Task("One", "/a", "/b"), TestEnv.Task("Two", "/c", "/d") }, file);
-            TestEnv.NewConfig(c => c.TaskFile = file);
-            SynchroForm form = TestEnv.ShowMain();
+            SynchroForm form = TestEnv.WindowWith(TestEnv.Task("One", "/a", "/b"), TestEnv.Task("Two", "/c", "/d"));
             ButtonCTL delete = TestEnv.Field<ButtonCTL>(form, "buttonCTLDeleteTask");
 
             TestEnv.Click(delete);
@@ -161,12 +154,9 @@ namespace Synchro.Tests
         [Fact]
         public void EditClosedWithoutChangesAsksNothingAndKeepsTask()
         {
-            string file = Path.Combine(TestEnv.NewDir(), "tasks.xml");
             SynchroTaskData task = TestEnv.Task("Docs", "/a", "/b");
             task.Exclude.Files.Add("*.TMP");
-            new SynchroTaskData().SaveTaskList(new List<SynchroTaskData> { task }, file);
-            TestEnv.NewConfig(c => c.TaskFile = file);
-            SynchroForm form = TestEnv.ShowMain();
+            SynchroForm form = TestEnv.WindowWith(task);
             SynchroTaskData before = TestEnv.Tasks(form)[0];
             bool asked = false;
 

@@ -63,6 +63,38 @@ namespace Synchro.Tests
                 .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
         }
 
+        /// <summary>
+        /// A task list file holding these tasks.
+        /// </summary>
+        public static string TaskFile(params SynchroTaskData[] tasks)
+        {
+            string file = Path.Combine(NewDir(), "tasks.xml");
+            new SynchroTaskData().SaveTaskList(tasks.ToList(), file);
+            return file;
+        }
+
+        /// <summary>
+        /// The main window with these tasks, loaded from the task file that the config names.
+        /// </summary>
+        public static SynchroForm WindowWith(params SynchroTaskData[] tasks)
+        {
+            string file = TaskFile(tasks);
+            NewConfig(c => c.TaskFile = file);
+            return ShowMain();
+        }
+
+        /// <summary>
+        /// A source and a target folder, both empty.
+        /// </summary>
+        public static void NewFolders(out string src, out string tgt)
+        {
+            string dir = NewDir();
+            src = Path.Combine(dir, "src");
+            tgt = Path.Combine(dir, "tgt");
+            Directory.CreateDirectory(src);
+            Directory.CreateDirectory(tgt);
+        }
+
         public static SynchroTaskData Task(string name, string source, string target)
         {
             SynchroTaskData task = new SynchroTaskData();

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -8,13 +7,6 @@ namespace Synchro.Tests
 {
     public class TrayTests
     {
-        static string TaskFile(SynchroTaskData task)
-        {
-            string file = Path.Combine(TestEnv.NewDir(), "tasks.xml");
-            new SynchroTaskData().SaveTaskList(new List<SynchroTaskData> { task }, file);
-            return file;
-        }
-
         [Fact]
         public void MinimisedWindowHidesInTrayAndDoubleClickShowsIt()
         {
@@ -60,11 +52,9 @@ namespace Synchro.Tests
         [Fact]
         public void RealTimeStartsAtStartAndHidesWindow()
         {
-            string dir = TestEnv.NewDir();
-            string src = Path.Combine(dir, "src"), tgt = Path.Combine(dir, "tgt");
-            Directory.CreateDirectory(src);
-            Directory.CreateDirectory(tgt);
-            string file = TaskFile(TestEnv.Task("Live", src, tgt));
+            string src, tgt;
+            TestEnv.NewFolders(out src, out tgt);
+            string file = TestEnv.TaskFile(TestEnv.Task("Live", src, tgt));
             TestEnv.NewConfig(c => { c.TaskFile = file; c.StartRealTime = true; c.MinStartRealTime = true; });
             bool visible = true, started = false, copied = false;
 
