@@ -45,9 +45,9 @@ namespace Synchro
 		#endregion
 
 		/// <summary>
-		/// Holds a lowercase hex SHA-256 hash. The caller sets it to the stored hash before showing
-		/// the form. After success it holds the new hash, or an empty string when the password was
-		/// removed.
+		/// Holds the stored hash in EnCryptPass's form. The caller sets it to the stored hash before
+		/// showing the form. After success it holds the new hash, or an empty string when the
+		/// password was removed.
 		/// </summary>
 		private string currentpass;
 		public const int NEWPASS = 301;
@@ -143,11 +143,11 @@ namespace Synchro
 			// here.
 			if(passmode == NEWPASS)
 			{
-				currentpass = EnCryptPass(textBoxNewPassword.Text);
+				currentpass = EnCryptPass(textBoxNewPassword.Text, null);
 			}
 			else if(passmode == CHANGEPASS)
 			{
-				currentpass = EnCryptPass(textBoxCNewPassword.Text);
+				currentpass = EnCryptPass(textBoxCNewPassword.Text, null);
 			}
 			issuccess = true;
 			Close();
@@ -197,9 +197,29 @@ namespace Synchro
 		}
 
 		/// <summary>
-		/// Returns 64 lowercase hex characters; for example, BitConverter's "AB-CD-…" becomes
-		/// "abcd…". Encoding.Default is the system ANSI code page, so the hash depends on that code
-		/// page.
+		/// The stored form of pass: "salt:hash", both Base64, the hash made by PBKDF2 (HMAC-SHA256,
+		/// 10000 rounds) from a new random salt, or from the salt of stored when it has one, so that
+		/// the result equals stored exactly when pass is the stored password. A stored value without
+		/// a salt is the earlier unsalted form below, which is still read.
+		/// </summary>
+		internal static string EnCryptPass(string pass, string stored)
+		{
+			int split = stored == null ? -1 : stored.IndexOf(':');
+			if(stored != null && stored.Length > 0 && split < 0)
+				return EnCryptPass(pass);
+			byte[] salt = new byte[16];
+			if(split > 0)
+				salt = Convert.FromBase64String(stored.Substring(0, split));
+			else
+				new RNGCryptoServiceProvider().GetBytes(salt);
+			using(Rfc2898DeriveBytes hash = new Rfc2898DeriveBytes(pass, salt, 10000, HashAlgorithmName.SHA256))
+				return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(hash.GetBytes(32));
+		}
+
+		/// <summary>
+		/// The earlier unsalted form: 64 lowercase hex characters; for example, BitConverter's
+		/// "AB-CD-…" becomes "abcd…". Encoding.Default is the system ANSI code page, so the hash
+		/// depends on that code page.
 		/// </summary>
 		internal static string EnCryptPass(string pass)
 		{
@@ -218,8 +238,8 @@ namespace Synchro
 
 			//Formatted the converted hash string
 			Component = Component.Replace("-","");
-			// The stored hash must be in this same lowercase, dash-free form, or the
-			// case-sensitive CompareTo in ValidateCurrentPass never matches.
+			// A stored hash of this form is lowercase and dash-free, and is compared
+			// case-sensitively.
 			Component = Component.ToLower();
 
 			return Component;
@@ -229,8 +249,8 @@ namespace Synchro
 
 		#region "Validations"
 		/// <summary>
-		/// The five-character minimum is enforced only here, by keeping the retype box disabled. OK
-		/// can only be enabled from the retype box.
+		/// The five-character minimum is enforced here, by keeping the retype box disabled; OK is
+		/// enabled only while the retype box is.
 		/// </summary>
 		private void ValidatePassLength(string pass)
 		{
@@ -252,7 +272,7 @@ namespace Synchro
 
 		private void ValidatePass(string npass, string rpass)
 		{
-			if(npass.CompareTo(rpass) == 0)
+			if(npass.CompareTo(rpass) == 0 && (passmode == NEWPASS ? textBoxNewRetypePassword : textBoxCRetypePassword).Enabled)
 				buttonOk.Enabled = true;
 			else
 				buttonOk.Enabled = false;
@@ -260,12 +280,11 @@ namespace Synchro
 
 		/// <summary>
 		/// Runs on every keystroke. A match unlocks the new-password box in change mode, or the
-		/// remove button otherwise. If the stored hash is null, CompareTo returns nonzero and
-		/// nothing unlocks.
+		/// remove button otherwise; in change mode a mismatch also locks the retype box and OK.
 		/// </summary>
 		private void ValidateCurrentPass(string pass)
 		{
-			if(EnCryptPass(pass).CompareTo(currentpass) == 0)
+			if(EnCryptPass(pass, currentpass).CompareTo(currentpass) == 0)
 			{
 				if(passmode == CHANGEPASS)
 					textBoxCNewPassword.Enabled = true;
@@ -279,6 +298,11 @@ namespace Synchro
 				else
 					buttonRemovePassword.Enabled = false;
 			}
+			if(passmode == CHANGEPASS)
+			{
+				ValidatePassLength(textBoxCNewPassword.Enabled ? textBoxCNewPassword.Text : "");
+				ValidatePass(textBoxCNewPassword.Text,textBoxCRetypePassword.Text);
+			}
 		}
 		#endregion
 
@@ -287,6 +311,7 @@ namespace Synchro
 		private void textBoxNewPassword_TextChanged(object sender, System.EventArgs e)
 		{
 			ValidatePassLength(textBoxNewPassword.Text);
+			ValidatePass(textBoxNewPassword.Text,textBoxNewRetypePassword.Text);
 		}
 
 		private void textBoxNewRetypePassword_TextChanged(object sender, System.EventArgs e)
@@ -302,6 +327,7 @@ namespace Synchro
 		private void textBoxCNewPassword_TextChanged(object sender, System.EventArgs e)
 		{
 			ValidatePassLength(textBoxCNewPassword.Text);
+			ValidatePass(textBoxCNewPassword.Text,textBoxCRetypePassword.Text);
 		}
 
 		private void textBoxCRetypePassword_TextChanged(object sender, System.EventArgs e)

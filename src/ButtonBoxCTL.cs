@@ -79,9 +79,11 @@ namespace Synchro
 			get{ return image; }
 			set
 			{
-				// Copies the caller's bitmap, so the caller keeps ownership of its own. bmp is
-				// recreated at the same size because ButtonGlow locks both bitmaps with image's
-				// rectangle.
+				// Copies the caller's bitmap, so the caller keeps ownership of its own; the copies
+				// made before are disposed. bmp is recreated at the same size because ButtonGlow
+				// locks both bitmaps with image's rectangle.
+				image.Dispose();
+				bmp.Dispose();
 				image = new Bitmap(value);
 				bmp = new Bitmap(image.Width, image.Height);
 				if(autofit)
@@ -95,6 +97,8 @@ namespace Synchro
 			get{ return activeimage; }
 			set
 			{
+				if(activeimage != null)
+					activeimage.Dispose();
 				activeimage = new Bitmap(value);
 				this.Invalidate();
 			}
@@ -119,8 +123,9 @@ namespace Synchro
 					AutoFitControl();
 				autofit = value;
 				// Changing the width raises OnResize, which refits the control now that autofit is
-				// set.
-				this.Width+= 1;
+				// set; with autofit off the size is left as it is.
+				if(autofit)
+					this.Width+= 1;
 			}
 		}
 
@@ -262,6 +267,13 @@ namespace Synchro
 		{
 			if( disposing && (components != null) )
 				components.Dispose();
+			if( disposing )
+			{
+				image.Dispose();
+				bmp.Dispose();
+				if(activeimage != null)
+					activeimage.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 

@@ -84,14 +84,11 @@ namespace Synchro {
         }
 
         /// <summary>
-        /// Drops spaces, tabs, CR and LF anywhere in the text, e.g. " *.t xt\t" gives "*.txt".
+        /// Drops spaces, tabs, CR and LF at both ends of the text, e.g. " my file.txt\t" gives
+        /// "my file.txt".
         /// </summary>
         private string RemoveSpace(string str) {
-            string newStr = "";
-            for (int i = 0; i < str.Length; i++) {
-                if (str[i] != ' ' && str[i] != '\t' && str[i] != '\r' && str[i] != '\n') newStr += str[i];
-            }
-            return newStr;
+            return str.Trim(' ', '\t', '\r', '\n');
         }
 
         #endregion

@@ -52,7 +52,7 @@ namespace Synchro
 
 		private void buttonOk_Click(object sender, System.EventArgs e)
 		{
-			if(AppPassword.EnCryptPass(textBoxPassword.Text) == config.AppPassword)
+			if(AppPassword.EnCryptPass(textBoxPassword.Text, config.AppPassword) == config.AppPassword)
 			{
 				isvarified = true;
 				Close();

@@ -100,6 +100,7 @@ namespace Synchro
             {
                 sData.AppPassword = appPassForm.CurrentPass;
             }
+            appPassForm.Dispose();
         }
 
         /* Enable password control */
@@ -146,6 +147,7 @@ namespace Synchro
                     checkBoxAppPassword.Checked = !checkBoxAppPassword.Checked;
                     isLoad = false;
                 }
+                appPassForm.Dispose();
             }
         }
     }

@@ -137,6 +137,7 @@ namespace Synchro
                 tasklist.Add(tf.SynchroTask);
                 ShowTaskList();
             }
+            tf.Dispose();
         }
 
         private void buttonCTLEditTask_Click(object sender, EventArgs e)
@@ -156,6 +157,7 @@ namespace Synchro
                 tasklist[index] = tf.SynchroTask;
                 ShowTaskList();
             }
+            tf.Dispose();
         }
 
         private void buttonCTLDeleteTask_Click(object sender, EventArgs e)
@@ -228,6 +230,7 @@ namespace Synchro
             SettingsForm sf = new SettingsForm();
             sf.StartPosition = FormStartPosition.CenterParent;
             sf.ShowDialog(this);
+            sf.Dispose();
             config.LoadConfig();
         }
 

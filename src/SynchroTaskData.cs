@@ -205,12 +205,9 @@ namespace Synchro
             XmlSerializer deserializer = new XmlSerializer(typeof(List<SynchroTaskData>));
             try
             {
-                // If Deserialize throws, this stream is never closed and the file stays open until
-                // the stream is finalised.
-                FileStream fileStream = new FileStream(filename, FileMode.Open);
-                List<SynchroTaskData> tl = (List<SynchroTaskData>)deserializer.Deserialize(fileStream);
-                fileStream.Close();
-                return tl;
+                // The stream is closed also when Deserialize throws.
+                using (FileStream fileStream = new FileStream(filename, FileMode.Open))
+                    return (List<SynchroTaskData>)deserializer.Deserialize(fileStream);
 
             }
             catch

@@ -320,6 +320,7 @@ namespace Synchro
                 textBoxIncludeFiles.Text = string.Join(", ", ff.Files.ToArray());
             else
                 textBoxIncludeFiles.Text = "";
+            ff.Dispose();
         }
 
         private void buttonCTLAddTask_Click(object sender, EventArgs e)
@@ -386,6 +387,7 @@ namespace Synchro
             listBoxIncludeFolders.Items.Clear();
             if (ff.Folders.Count > 0)
                 listBoxIncludeFolders.Items.AddRange(ff.Folders.ToArray());
+            ff.Dispose();
         }
 
         private void buttonExcludeFiles_Click(object sender, EventArgs e)
@@ -401,6 +403,7 @@ namespace Synchro
                 textBoxExcludeFiles.Text = string.Join(", ", ff.Files.ToArray());
             else
                 textBoxExcludeFiles.Text = "";
+            ff.Dispose();
         }
 
         private void buttonExcludeFolders_Click(object sender, EventArgs e)
@@ -422,6 +425,7 @@ namespace Synchro
             listBoxExcludeFolders.Items.Clear();
             if (ff.Folders.Count > 0)
                 listBoxExcludeFolders.Items.AddRange(ff.Folders.ToArray());
+            ff.Dispose();
         }
 
         private void checkBoxInlSub_CheckedChanged(object sender, EventArgs e)
@@ -449,13 +453,8 @@ namespace Synchro
         /// </summary>
         private string RemoveSpace(string str)
         {
-            string tmp = "";
-            for (int i = 0; i < str.Length; i++)
-            {
-                if (str[i] != ' ' && str[i] != '\t' && str[i] != '\r' && str[i] != '\n')
-                    tmp = tmp + str[i];
-            }
-            return tmp;
+            // Only the ends are trimmed; a space inside a file name belongs to the pattern.
+            return str.Trim(' ', '\t', '\r', '\n');
         }
 
         /// <summary>

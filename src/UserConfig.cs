@@ -166,8 +166,8 @@ namespace Synchro
 			}
 			catch(Exception ex)
 			{
-				// Other write failures are only shown, so settings are silently not persisted.
-				MessageBox.Show("{0}",ex.ToString());
+				// Other write failures are only shown, so settings are not persisted.
+				MessageBox.Show(ex.ToString(),"Branovia Synchro");
 			}
 		}
 		private void SetData(UserConfig data)

@@ -58,6 +58,11 @@ namespace Synchro.Tests
             TestEnv.Field<TextBox>(dialog, box).Text = text;
         }
 
+        static bool OkEnabled(AppPassword dialog)
+        {
+            return TestEnv.Field<Button>(dialog, "buttonOk").Enabled;
+        }
+
         [Fact]
         public void SettingsAreSavedShownAgainAndTakeEffect()
         {
@@ -103,6 +108,8 @@ namespace Synchro.Tests
         {
             TestEnv.NewConfig();
             SynchroForm form = TestEnv.ShowMain();
+            // OK while the boxes match; after the new box is edited past the match; once they match again.
+            bool[] newOk = null, changeOk = null;
 
             InSettings(form, sf =>
             {
@@ -110,17 +117,31 @@ namespace Synchro.Tests
                 {
                     Type(d, "textBoxNewPassword", "secret1");
                     Type(d, "textBoxNewRetypePassword", "secret1");
+                    bool matched = OkEnabled(d);
+                    Type(d, "textBoxNewPassword", "secret12");
+                    bool edited = OkEnabled(d);
+                    Type(d, "textBoxNewPassword", "secret1");
+                    newOk = new[] { matched, edited, OkEnabled(d) };
                     TestEnv.Field<Button>(d, "buttonOk").PerformClick();
                 }, () => Box(sf, "checkBoxAppPassword").Checked = true);
                 Assert.False(TestEnv.Field<ButtonCTL>(sf, "buttonCTLChangePassword").Disabled);
                 Save(sf);
             });
             form.Close();
-            Assert.Equal(AppPassword.EnCryptPass("secret1"), TestEnv.LoadConfig().AppPassword);
+            Assert.Equal(new[] { true, false, true }, newOk);
+            // Kept salted and slow, not as the plain SHA-256 of the password.
+            string stored = TestEnv.LoadConfig().AppPassword;
+            Assert.NotEqual(AppPassword.EnCryptPass("secret1"), stored);
+            Assert.NotEqual(AppPassword.EnCryptPass("secret1", null), stored);
 
-            bool asked = false;
-            TestEnv.RunProgram(() => TestEnv.When(() => TestEnv.Open<Password>() != null, () => { asked = true; TestEnv.Open<Password>().Close(); }));
-            Assert.True(asked);
+            bool mainShown = false;
+            TestEnv.RunProgram(() => TestEnv.When(() => TestEnv.Open<Password>() != null, () =>
+            {
+                TestEnv.When(() => TestEnv.Open<SynchroForm>() != null, () => { mainShown = true; TestEnv.Open<SynchroForm>().Close(); });
+                TestEnv.Field<TextBox>(TestEnv.Open<Password>(), "textBoxPassword").Text = "secret1";
+                TestEnv.Field<Button>(TestEnv.Open<Password>(), "buttonOk").PerformClick();
+            }));
+            Assert.True(mainShown);
 
             form = TestEnv.ShowMain();
             InSettings(form, sf =>
@@ -130,11 +151,23 @@ namespace Synchro.Tests
                     Type(d, "textBoxCCurrent", "secret1");
                     Type(d, "textBoxCNewPassword", "secret2");
                     Type(d, "textBoxCRetypePassword", "secret2");
+                    bool matched = OkEnabled(d);
+                    Type(d, "textBoxCNewPassword", "secret3");
+                    bool edited = OkEnabled(d);
+                    Type(d, "textBoxCNewPassword", "secret2");
+                    bool again = OkEnabled(d);
+                    // A current password edited to a wrong one locks the change until it is right again.
+                    Type(d, "textBoxCCurrent", "secret9");
+                    bool wrongCurrent = OkEnabled(d) || TestEnv.Field<TextBox>(d, "textBoxCRetypePassword").Enabled;
+                    Type(d, "textBoxCCurrent", "secret1");
+                    changeOk = new[] { matched, edited, again, wrongCurrent, OkEnabled(d) };
                     TestEnv.Field<Button>(d, "buttonOk").PerformClick();
                 }, () => TestEnv.Click(TestEnv.Field<ButtonCTL>(sf, "buttonCTLChangePassword")));
                 Save(sf);
             });
-            Assert.Equal(AppPassword.EnCryptPass("secret2"), TestEnv.LoadConfig().AppPassword);
+            Assert.Equal(new[] { true, false, true, false, true }, changeOk);
+            stored = TestEnv.LoadConfig().AppPassword;
+            Assert.Equal(stored, AppPassword.EnCryptPass("secret2", stored));
 
             bool reopened = false;
             InSettings(form, sf =>
