@@ -30,15 +30,21 @@ namespace Synchro
             try
             {
                 // Opening for read while letting others read and write means only an exclusive
-                // lock by another process makes this fail.
+                // lock by another process makes this fail with an I/O error.
                 using (new FileStream(fp,FileMode.Open,FileAccess.Read,FileShare.ReadWrite))
                 {
                 }
                 return false;
             }
+            catch (IOException ex)
+            {
+                // A missing file or folder is not open.
+                return !(ex is FileNotFoundException || ex is DirectoryNotFoundException);
+            }
             catch
             {
-                return true;
+                // Denied access or a bad path is no lock either.
+                return false;
             }
         }
 

@@ -51,7 +51,8 @@ namespace Synchro
         /// <summary>
         /// Each two-way handler pauses the other side's watcher while it copies, which holds only
         /// while one handler runs at a time; Mono raises the watchers' events on several threads at
-        /// once, so the handlers take this lock in turn.
+        /// once, so the handlers take this lock in turn. The queue ticks take it too, since the
+        /// stacks and the log text are shared with the handlers and between the two ticks.
         /// </summary>
         private object watchlock = new object();
 
@@ -247,7 +248,8 @@ namespace Synchro
         }
         
         /// <summary>
-        /// Turns off both watchers and the queue timers. Ops already on the stacks stay where they
+        /// Turns off both watchers, the queue timers and the retries of a start that waits for a
+        /// drive, so that the next Start begins afresh. Ops already on the stacks stay where they
         /// are.
         /// </summary>
         public void Stop() 
@@ -256,6 +258,11 @@ namespace Synchro
             WatchTarget.EnableRaisingEvents = false;
             timerSource.Stop();
             timerTarget.Stop();
+            timersStarter.Stop();
+            timertStarter.Stop();
+            isSourceStarted = false;
+            isTargetStarted = false;
+            isLogUpdated = false;
             synchrolog = "Synchronize stopped for - " + syncdata.SynchroTaskName + "\r\n";
             UpdateLog();
         }
@@ -453,39 +460,46 @@ namespace Synchro
         
         /// <summary>
         /// Runs every 30 ms. If any source stack holds an op, a sync is reported with a new
-        /// timestamp; otherwise a not-busy status is sent. The report is made before the stacks are
-        /// trimmed, so an op that finished since the last tick still counts as activity once.
+        /// timestamp; otherwise a not-busy status is sent, unless the target side is busy. The
+        /// report is made before the stacks are trimmed, so an op that finished since the last
+        /// tick still counts as activity once.
         /// </summary>
         private void timerSource_Tick(object sender, EventArgs e)
         {
-            if (schange.Count > 0 || screate.Count > 0 || sdelete.Count > 0 || srename.Count > 0)
+            lock (watchlock)
             {
-                UpdateDateTime();
+                if (schange.Count > 0 || screate.Count > 0 || sdelete.Count > 0 || srename.Count > 0)
+                {
+                    UpdateDateTime();
+                }
+                else if (tchange.Count == 0 && tcreate.Count == 0 && tdelete.Count == 0 && trename.Count == 0)
+                {
+                    UpdateBusy(false);
+                }
+                CleanSourceChangeStack();
+                CleanSourceCreateStack();
+                CleanSourceDeleteStack();
+                CleanSourceRenameStack();
             }
-            else
-            {
-                UpdateBusy(false);
-            }
-            CleanSourceChangeStack();
-            CleanSourceCreateStack();
-            CleanSourceDeleteStack();
-            CleanSourceRenameStack();
         }
 
         private void timerTarget_Tick(object sender, EventArgs e)
         {
-            if (tchange.Count > 0 || tcreate.Count > 0 || tdelete.Count > 0 || trename.Count > 0)
+            lock (watchlock)
             {
-                UpdateDateTime();
+                if (tchange.Count > 0 || tcreate.Count > 0 || tdelete.Count > 0 || trename.Count > 0)
+                {
+                    UpdateDateTime();
+                }
+                else if (schange.Count == 0 && screate.Count == 0 && sdelete.Count == 0 && srename.Count == 0)
+                {
+                    UpdateBusy(false);
+                }
+                CleanTargetChangeStack();
+                CleanTargetCreateStack();
+                CleanTargetDeleteStack();
+                CleanTargetRenameStack();
             }
-            else
-            {
-                UpdateBusy(false);
-            }
-            CleanTargetChangeStack();
-            CleanTargetCreateStack();
-            CleanTargetDeleteStack();
-            CleanTargetRenameStack();
         }
         
         /// <summary>

@@ -98,9 +98,11 @@ namespace Synchro
                 {
                     try
                     {
-                        // This fails if destpath already exists, since File.Move does not
-                        // overwrite. The attributes are then cleared and the move is retried, up
-                        // to 5 times.
+                        // The source rename replaced any file of the new name, so destpath is
+                        // replaced too; File.Move does not overwrite. On failure the attributes
+                        // are cleared and the move is retried, up to 5 times.
+                        if (File.Exists(destpath))
+                            File.Delete(destpath);
                         File.Move(oldfpath, destpath);
                         opCount = 5;
                     }

@@ -350,13 +350,14 @@ namespace Synchro
         private string ConverttoTarget(string file)
         {
             // Swaps the root prefix, e.g. source "C:\A", target "D:\B", file "C:\A\x.txt" gives
-            // "D:\B\x.txt"; the rest of the path keeps its leading separator.
-            return (this.synctask.TargetPath + file.Substring(this.synctask.SourcePath.Length, file.Length - this.synctask.SourcePath.Length));
+            // "D:\B\x.txt"; the rest of the path loses its leading separator, so that a root
+            // such as "E:\" or a path ending in one is joined with a single separator.
+            return Path.Combine(this.synctask.TargetPath, file.Substring(this.synctask.SourcePath.Length, file.Length - this.synctask.SourcePath.Length).TrimStart(Path.DirectorySeparatorChar));
         }
 
         private string ConverttoSource(string file)
         {
-            return (this.synctask.SourcePath + file.Substring(this.synctask.TargetPath.Length, file.Length - this.synctask.TargetPath.Length));
+            return Path.Combine(this.synctask.SourcePath, file.Substring(this.synctask.TargetPath.Length, file.Length - this.synctask.TargetPath.Length).TrimStart(Path.DirectorySeparatorChar));
         }
 
         private bool isNewer(string sFile, string tFile)
@@ -391,7 +392,7 @@ namespace Synchro
 
 
             // Up to three tries 25 ms apart, e.g. for a file briefly locked; a file still failing
-            // after that is skipped and the error count is not raised.
+            // after that is skipped and counted as an error.
             while (iCount < 3)
             {
                 try
@@ -402,6 +403,8 @@ namespace Synchro
                 catch
                 {
                     iCount++;
+                    if (iCount == 3)
+                        eNum++;
                     Thread.Sleep(25);
                 }
 
@@ -425,6 +428,8 @@ namespace Synchro
                 catch
                 {
                     iCount++;
+                    if (iCount == 3)
+                        eNum++;
                     Thread.Sleep(25);
                 }
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 using Xunit;
 
@@ -17,6 +18,12 @@ namespace Synchro.Tests
                 return null;
             }
         }
+
+        /// <summary>
+        /// A rename over an existing file, as editors save; File.Move refuses that.
+        /// </summary>
+        [DllImport("libc")]
+        static extern int rename(string oldpath, string newpath);
 
         [Fact]
         public void OneWayMirrorsCreateChangeRenameDeleteAndSubfolderUntilStopped()
@@ -43,6 +50,11 @@ namespace Synchro.Tests
             File.Move(Path.Combine(src, "a.txt"), Path.Combine(src, "b.txt"));
             Assert.True(TestEnv.Wait(() => File.Exists(Path.Combine(tgt, "b.txt")) && !File.Exists(Path.Combine(tgt, "a.txt"))));
 
+            File.WriteAllText(Path.Combine(src, "b.tmp"), "saved");
+            Assert.True(TestEnv.Wait(() => Read(Path.Combine(tgt, "b.tmp")) == "saved"));
+            rename(Path.Combine(src, "b.tmp"), Path.Combine(src, "b.txt"));
+            Assert.True(TestEnv.Wait(() => Read(Path.Combine(tgt, "b.txt")) == "saved" && !File.Exists(Path.Combine(tgt, "b.tmp"))));
+
             File.Delete(Path.Combine(src, "b.txt"));
             Assert.True(TestEnv.Wait(() => !File.Exists(Path.Combine(tgt, "b.txt"))));
 
@@ -57,6 +69,26 @@ namespace Synchro.Tests
             File.WriteAllText(Path.Combine(src, "late.txt"), "late");
             TestEnv.Wait(() => false, 1500);
             Assert.False(File.Exists(Path.Combine(tgt, "late.txt")));
+            form.Close();
+        }
+
+        [Fact]
+        public void StopEndsTheWaitForAMissingSource()
+        {
+            string src, tgt;
+            TestEnv.NewFolders(out src, out tgt);
+            Directory.Delete(src);
+            SynchroForm form = TestEnv.WindowWith(TestEnv.Task("Later", src, tgt));
+
+            TestEnv.Click(TestEnv.Field<ButtonCTL>(form, "buttonCTLStartRealTime"));
+            Assert.Contains("Waiting for Source or Target Drive to be ready - Later", TestEnv.Field<System.Windows.Forms.TextBox>(form, "textBoxLog").Text);
+            TestEnv.Click(TestEnv.Field<ButtonCTL>(form, "buttonCTLStopRealTime"));
+            Directory.CreateDirectory(src);
+            TestEnv.Wait(() => false, 2500);
+            File.WriteAllText(Path.Combine(src, "a.txt"), "a");
+            TestEnv.Wait(() => false, 1500);
+
+            Assert.False(File.Exists(Path.Combine(tgt, "a.txt")));
             form.Close();
         }
 

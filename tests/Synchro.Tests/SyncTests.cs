@@ -64,13 +64,22 @@ namespace Synchro.Tests
             Write(Path.Combine(tgt, "back.txt"), "back");
             SynchroTaskData task = TestEnv.Task("Both", src, tgt);
             task.BiSynchro = true;
-            SynchroForm form = TestEnv.WindowWith(task);
+            // The same with a target path that ends in a separator, as a drive root does.
+            string src2 = Path.Combine(dir, "src2"), tgt2 = Path.Combine(dir, "tgt2");
+            Write(Path.Combine(src2, "x.txt"), "AAAA", 2);
+            Write(Path.Combine(tgt2, "x.txt"), "BBBB", 1);
+            SynchroTaskData root = TestEnv.Task("Root", src2, tgt2 + Path.DirectorySeparatorChar);
+            root.BiSynchro = true;
+            SynchroForm form = TestEnv.WindowWith(task, root);
 
             Synchronize(form);
 
             Assert.Equal("BBBB", File.ReadAllText(Path.Combine(src, "x.txt")));
             Assert.Equal("BBBB", File.ReadAllText(Path.Combine(tgt, "x.txt")));
             Assert.Equal("back", File.ReadAllText(Path.Combine(src, "back.txt")));
+            Assert.Equal(new[] { "x.txt" }, Files(src2));
+            Assert.Equal("BBBB", File.ReadAllText(Path.Combine(src2, "x.txt")));
+            Assert.Equal("BBBB", File.ReadAllText(Path.Combine(tgt2, "x.txt")));
             Assert.Contains("Starting Manual Bi-Direction Synchronization for - Both", Log(form));
             form.Close();
         }
@@ -120,6 +129,22 @@ namespace Synchro.Tests
             string[] expected = { Path.Combine("a", "f1.txt"), "top.txt" };
             Assert.Equal(expected, Files(exclude.TargetPath));
             Assert.Equal(expected, Files(include.TargetPath));
+            form.Close();
+        }
+
+        [Fact]
+        public void FileThatCannotBeCopiedIsCountedAsAnError()
+        {
+            string src, tgt;
+            TestEnv.NewFolders(out src, out tgt);
+            Write(Path.Combine(src, "a.txt"), "new");
+            Write(Path.Combine(tgt, "a.txt"), "old", 1);
+            SynchroForm form = TestEnv.WindowWith(TestEnv.Task("Locked", src, tgt));
+
+            using (new FileStream(Path.Combine(tgt, "a.txt"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                Synchronize(form);
+
+            Assert.Equal("Synchonized with 1 error(s)", TestEnv.Rows(form)[0][4]);
             form.Close();
         }
 
