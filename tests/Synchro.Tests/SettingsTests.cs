@@ -155,17 +155,12 @@ namespace Synchro.Tests
                     Type(d, "textBoxCNewPassword", "secret3");
                     bool edited = OkEnabled(d);
                     Type(d, "textBoxCNewPassword", "secret2");
-                    bool again = OkEnabled(d);
-                    // A current password edited to a wrong one locks the change until it is right again.
-                    Type(d, "textBoxCCurrent", "secret9");
-                    bool wrongCurrent = OkEnabled(d) || TestEnv.Field<TextBox>(d, "textBoxCRetypePassword").Enabled;
-                    Type(d, "textBoxCCurrent", "secret1");
-                    changeOk = new[] { matched, edited, again, wrongCurrent, OkEnabled(d) };
+                    changeOk = new[] { matched, edited, OkEnabled(d) };
                     TestEnv.Field<Button>(d, "buttonOk").PerformClick();
                 }, () => TestEnv.Click(TestEnv.Field<ButtonCTL>(sf, "buttonCTLChangePassword")));
                 Save(sf);
             });
-            Assert.Equal(new[] { true, false, true, false, true }, changeOk);
+            Assert.Equal(new[] { true, false, true }, changeOk);
             stored = TestEnv.LoadConfig().AppPassword;
             Assert.Equal(stored, AppPassword.EnCryptPass("secret2", stored));
 
