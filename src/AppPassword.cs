@@ -53,7 +53,7 @@ namespace Synchro
 		public const int NEWPASS = 301;
 		public const int CHANGEPASS = 302;
 		public const int REMOVEPASS = 303;
-		public readonly int[] PassType = {301,302,303};
+		public readonly int[] PassType = {NEWPASS,CHANGEPASS,REMOVEPASS};
 		/// <summary>
 		/// Any value other than NEWPASS or CHANGEPASS falls through to the remove layout in
 		/// ShowPanel. Set it before the form loads, because Load reads it once.

@@ -92,7 +92,7 @@ namespace Synchro
 
             appPassForm.StartPosition = FormStartPosition.CenterParent;
             appPassForm.TopMost = true;
-            appPassForm.PassMode = 302;
+            appPassForm.PassMode = AppPassword.CHANGEPASS;
             appPassForm.CurrentPass = sData.AppPassword;
             appPassForm.ShowDialog(this);
 
@@ -115,11 +115,11 @@ namespace Synchro
 
                 if (checkBoxAppPassword.Checked)
                 {
-                    appPassForm.PassMode = 301;
+                    appPassForm.PassMode = AppPassword.NEWPASS;
                 }
                 else
                 {
-                    appPassForm.PassMode = 303;
+                    appPassForm.PassMode = AppPassword.REMOVEPASS;
                 }
 
                 appPassForm.CurrentPass = sData.AppPassword;
