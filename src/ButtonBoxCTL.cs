@@ -247,7 +247,7 @@ namespace Synchro
 			Marshal.Copy(ptrBmp, addressBmp, 0, bytesBmp);
 			for(int i = 0; i < addressBase.Length; i+=4)
 			{
-				if(!addressBase[i + 3].Equals(System.Convert.ToByte(0)))
+				if(addressBase[i + 3] != 0)
 				{    addressBmp[i] = (byte)(addressBase[i] * (1f-blend) + gcol.B * blend);
 					addressBmp[i + 1] = (byte)(addressBase[i + 1] * (1f-blend) + gcol.G * blend);
 					addressBmp[i + 2] = (byte)(addressBase[i + 2] * (1f-blend) + gcol.R * blend);

@@ -69,7 +69,7 @@ namespace Synchro
             {
                 // Windows runs this command at each logon of the current user, passing the
                 // /autostart argument.
-                rkApp.SetValue("Synchro", Application.ExecutablePath.ToString() + " /autostart");
+                rkApp.SetValue("Synchro", Application.ExecutablePath + " /autostart");
             }
             else
             {

@@ -83,8 +83,7 @@ namespace Synchro
             {
                 if (isSamePath(dir, pathstr))
                 {
-                    string[] subpath2 = new string[]{ Path.DirectorySeparatorChar.ToString() };
-                    pathname = pathstr.Substring(dir.Length).Split(subpath2, StringSplitOptions.RemoveEmptyEntries)[0];
+                    pathname = pathstr.Substring(dir.Length).Split(subpath, StringSplitOptions.RemoveEmptyEntries)[0];
                     // if Path contains wildcard
                     if (pathname.StartsWith("*"))
                     {

@@ -55,9 +55,7 @@ namespace Synchro
         {
             int opCount = 0;
             string destpath = Path.Combine(targetpath, file);
-            string srcpath = Path.Combine(sourcepath, file);
             string oldfpath = Path.Combine(targetpath, oldfile);
-            string oldpath = Path.Combine(sourcepath, oldfile);
             // Check if File Is In Folder Exclusion List
             if (SynchroFilters.DirectoryExist(exc.Folders, file))
             {
@@ -146,7 +144,7 @@ namespace Synchro
             else
             {
                 // Nothing to rename so copy instead
-                SynchroCreateOp srop = new SynchroCreateOp(sourcepath, targetpath, file, inc, exc,bisynchro);
+                new SynchroCreateOp(sourcepath, targetpath, file, inc, exc,bisynchro);
             }
             iscomplete = true;
         }

@@ -203,9 +203,6 @@ namespace Synchro
 
             foreach (string sFile in source)
             {
-                FileInfo SourceInfo = new FileInfo(sFile);
-
-
                 // The target list holds full target paths, so each source path is mapped into the
                 // target tree before lookup.
                 tFile = ConverttoTarget(sFile);
@@ -238,9 +235,6 @@ namespace Synchro
                 // the target are found in source and only compared by time and size.
                 foreach (string sFile in target)
                 {
-                    FileInfo SourceInfo = new FileInfo(sFile);
-
-
                     tFile = ConverttoSource(sFile);
 
                     if (!source.Contains(tFile))
@@ -332,8 +326,6 @@ namespace Synchro
             
             foreach (string subdir in Directory.GetDirectories(dir))
             {
-                DirectoryInfo SourceInfo = new DirectoryInfo(subdir);
-
                 if (!SynchroFilters.isDirExist(sPath, exfilter.Folders, subdir))
                 {
                     if ((infilter.Folders.Count > 0 && SynchroFilters.isDirExist(sPath, infilter.Folders, subdir)) || infilter.Folders.Count == 0)

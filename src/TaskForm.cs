@@ -80,8 +80,7 @@ namespace Synchro
         {
             foreach (string node in MenuData)
             {
-                TreeNode temp = new TreeNode(node);
-                treeViewMenu.Nodes.Add(temp);
+                treeViewMenu.Nodes.Add(new TreeNode(node));
             }
 
             // TaskMode and SynchroTask must be set before the form loads. Otherwise the designer
