@@ -14,8 +14,8 @@ namespace Synchro
         /// </summary>
         private FileSystemWatcher WatchSource = new FileSystemWatcher();
         private FileSystemWatcher WatchTarget = new FileSystemWatcher();
-        private System.Timers.Timer timersStarter = new System.Timers.Timer();
-        private System.Timers.Timer timertStarter = new System.Timers.Timer();
+        private System.Timers.Timer timerSourceStarter = new System.Timers.Timer();
+        private System.Timers.Timer timerTargetStarter = new System.Timers.Timer();
         private System.Timers.Timer timerSource = new System.Timers.Timer();
         private System.Timers.Timer timerTarget = new System.Timers.Timer();
 
@@ -154,12 +154,12 @@ namespace Synchro
             timerSource.Interval = 30;
             timerTarget.Interval = 30;
 
-            timersStarter.Elapsed += new ElapsedEventHandler(this.timersStarter_Tick);
-            timertStarter.Elapsed += new ElapsedEventHandler(this.timertStarter_Tick);
+            timerSourceStarter.Elapsed += new ElapsedEventHandler(this.timerSourceStarter_Tick);
+            timerTargetStarter.Elapsed += new ElapsedEventHandler(this.timerTargetStarter_Tick);
             
             // Wait of 2000 ms between attempts to open a drive or folder that is not ready.
-            timersStarter.Interval = 2000;
-            timertStarter.Interval = 2000; 
+            timerSourceStarter.Interval = 2000;
+            timerTargetStarter.Interval = 2000; 
         }
         
         public void Start(SynchroTaskData data)
@@ -192,7 +192,7 @@ namespace Synchro
             }
             catch
             {
-                timersStarter.Start();
+                timerSourceStarter.Start();
             }
             if (syncdata.BiSynchro)
             {
@@ -216,7 +216,7 @@ namespace Synchro
                 }
                 catch
                 {
-                    timertStarter.Start();
+                    timerTargetStarter.Start();
                 }
             }
 
@@ -258,8 +258,8 @@ namespace Synchro
             WatchTarget.EnableRaisingEvents = false;
             timerSource.Stop();
             timerTarget.Stop();
-            timersStarter.Stop();
-            timertStarter.Stop();
+            timerSourceStarter.Stop();
+            timerTargetStarter.Stop();
             isSourceStarted = false;
             isTargetStarted = false;
             isLogUpdated = false;
@@ -271,7 +271,7 @@ namespace Synchro
         /// Retries the source watcher every 2000 ms until setting Path succeeds. Only then does it
         /// stop itself. Failures are ignored so the next tick can try again.
         /// </summary>
-        private void timersStarter_Tick(object sender, EventArgs e)
+        private void timerSourceStarter_Tick(object sender, EventArgs e)
         {
             try
             {
@@ -279,7 +279,7 @@ namespace Synchro
                 WatchSource.EnableRaisingEvents = true;
                 timerSource.Start(); 
                 isSourceStarted = true;
-                timersStarter.Stop(); 
+                timerSourceStarter.Stop(); 
             }
             catch 
             {                
@@ -302,10 +302,10 @@ namespace Synchro
         }
 
         /// <summary>
-        /// Target counterpart of timersStarter_Tick. This timer only runs in two-way mode, so both
-        /// sides must be up before the start message is sent.
+        /// Target counterpart of timerSourceStarter_Tick. This timer only runs in two-way mode, so
+        /// both sides must be up before the start message is sent.
         /// </summary>
-        private void timertStarter_Tick(object sender, EventArgs e)
+        private void timerTargetStarter_Tick(object sender, EventArgs e)
         {
             try
             {
@@ -313,7 +313,7 @@ namespace Synchro
                 WatchTarget.EnableRaisingEvents = true;
                 timerTarget.Start(); 
                 isTargetStarted = true;
-                timertStarter.Stop(); 
+                timerTargetStarter.Stop(); 
             }
             catch 
             {                 
