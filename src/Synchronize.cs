@@ -24,7 +24,7 @@ namespace Synchro
 
         private bool isbusy = false;
 
-        private int eNum = 0;
+        private int errorCount = 0;
 
         public Synchronize()
         {
@@ -123,7 +123,7 @@ namespace Synchro
 
 
             synctask = data;
-            eNum = 0;
+            errorCount = 0;
 
             isbusy = true;
 
@@ -164,14 +164,14 @@ namespace Synchro
                 synclog = "Completed...\r\n";
                 UpdateLog();
 
-                if (eNum == 0)
+                if (errorCount == 0)
                 {
                     returnLog[2] = "Synchonized Successfully";
 
                 }
                 else
                 {
-                    returnLog[2] = "Synchonized with " + eNum.ToString() + " error(s)";
+                    returnLog[2] = "Synchonized with " + errorCount.ToString() + " error(s)";
 
                 }
 
@@ -264,14 +264,14 @@ namespace Synchro
             {
                 ArrayList returnfile = new ArrayList();
 
-                foreach (string subdir in Directory.GetFiles(dir))
+                foreach (string file in Directory.GetFiles(dir))
                 {
-                    if (!SynchroFilters.FileExist(exfilter.Files, subdir))
+                    if (!SynchroFilters.FileExist(exfilter.Files, file))
                     {
 
-                        if ((infilter.Files.Count > 0 && SynchroFilters.FileExist(infilter.Files, subdir)) || infilter.Files.Count == 0)
+                        if ((infilter.Files.Count > 0 && SynchroFilters.FileExist(infilter.Files, file)) || infilter.Files.Count == 0)
                         {
-                            returnfile.Add(subdir);
+                            returnfile.Add(file);
                         }
 
                     }
@@ -294,14 +294,14 @@ namespace Synchro
             
             ArrayList returnfile = new ArrayList();
 
-            foreach (string subdir in Directory.GetFiles(dir))
+            foreach (string file in Directory.GetFiles(dir))
             {
-                if (!SynchroFilters.FileExist(exfilter.Files, subdir))
+                if (!SynchroFilters.FileExist(exfilter.Files, file))
                 {
 
-                    if ((infilter.Files.Count > 0 && SynchroFilters.FileExist(infilter.Files, subdir)) || infilter.Files.Count == 0)
+                    if ((infilter.Files.Count > 0 && SynchroFilters.FileExist(infilter.Files, file)) || infilter.Files.Count == 0)
                     {
-                        returnfile.Add(subdir);
+                        returnfile.Add(file);
                     }
 
                 }
@@ -396,7 +396,7 @@ namespace Synchro
                 {
                     iCount++;
                     if (iCount == 3)
-                        eNum++;
+                        errorCount++;
                     Thread.Sleep(25);
                 }
 
@@ -421,7 +421,7 @@ namespace Synchro
                 {
                     iCount++;
                     if (iCount == 3)
-                        eNum++;
+                        errorCount++;
                     Thread.Sleep(25);
                 }
 
