@@ -20,7 +20,7 @@ namespace Synchro {
         /// <summary>
         /// "Inclusion" or "Exclusion"; the title names it.
         /// </summary>
-        public string tStr = "";
+        public string FilterType = "";
 
         public FoldersFilterForm() {
             InitializeComponent();
@@ -40,7 +40,7 @@ namespace Synchro {
         #region Action
 
         private void FoldersFilterForm_Load(object sender, EventArgs e) {
-            this.Text = "Filters - " + tStr + " Folders";
+            this.Text = "Filters - " + FilterType + " Folders";
             foreach (string folder in folders) this.listBoxFoldersList.Items.Add(folder);
         }
 

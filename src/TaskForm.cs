@@ -102,7 +102,7 @@ namespace Synchro
             // Compares the loaded task with a fresh snapshot of the controls. Only one of the two
             // blocks can run because taskmode holds one value. Any other mode closes without a
             // prompt.
-            if (!taskcomplete && taskmode == EDITTASK && !synchrotask.isEquals(AddTastToList()))
+            if (!taskcomplete && taskmode == EDITTASK && !synchrotask.isEquals(GetTaskData()))
             {
                 DialogResult ret = MessageBox.Show("Details has changed, Do you want to save.",
                         "Synchro - Edit Task", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
@@ -111,7 +111,7 @@ namespace Synchro
                 {
                     if (ValidateTaskData())
                     {
-                        synchrotask = AddTastToList();
+                        synchrotask = GetTaskData();
                         // On Yes in edit mode taskcomplete stays false and only ismodified marks
                         // the save.
                         ismodified = true;
@@ -131,7 +131,7 @@ namespace Synchro
                 {
                     if (ValidateTaskData())
                     {
-                        synchrotask = AddTastToList();
+                        synchrotask = GetTaskData();
                         taskcomplete = true;
                     }
                     else
@@ -246,7 +246,7 @@ namespace Synchro
         /// Builds a new task from the controls each call and leaves synchrotask untouched.
         /// LastSyncDateTime is always reset to "Not Synchronized".
         /// </summary>
-        private SynchroTaskData AddTastToList()
+        private SynchroTaskData GetTaskData()
         {
             SynchroTaskData data = new SynchroTaskData();
 
@@ -328,12 +328,12 @@ namespace Synchro
             {
                 // ismodified is raised only in edit mode and only when the controls differ from
                 // the loaded task. In new-task mode the caller relies on TaskComplete instead.
-                if (taskmode == EDITTASK && !synchrotask.isEquals(AddTastToList()))
+                if (taskmode == EDITTASK && !synchrotask.isEquals(GetTaskData()))
                 {
                     ismodified = true;
                 }
 
-                synchrotask = AddTastToList();
+                synchrotask = GetTaskData();
                 // Set before Close() so that OnClosing skips both save prompts.
                 taskcomplete = true;
                 Close();
@@ -371,7 +371,7 @@ namespace Synchro
             FoldersFilterForm ff = new FoldersFilterForm();
             ff.StartPosition = FormStartPosition.CenterParent;
             ff.TopMost = true;
-            ff.tStr = "Inclusion";
+            ff.FilterType = "Inclusion";
             ff.Folders.Clear();
             if (listBoxIncludeFolders.Items.Count > 0)
             {
@@ -410,7 +410,7 @@ namespace Synchro
             FoldersFilterForm ff = new FoldersFilterForm();
             ff.StartPosition = FormStartPosition.CenterParent;
             ff.TopMost = true;
-            ff.tStr = "Exclusion";
+            ff.FilterType = "Exclusion";
             ff.Folders.Clear();
             if (listBoxExcludeFolders.Items.Count > 0)
             {

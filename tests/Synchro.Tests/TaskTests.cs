@@ -178,7 +178,7 @@ namespace Synchro.Tests
         public void FolderFilterClosedWithoutOkLeavesFolders()
         {
             FoldersFilterForm ff = new FoldersFilterForm();
-            ff.tStr = "Exclusion";
+            ff.FilterType = "Exclusion";
             ff.Folders.Add("/data/src/bin");
             ff.Show();
             TestEnv.Field<TextBox>(ff, "textBoxAddFolder").Text = "/data/src/obj";
