@@ -234,15 +234,15 @@ namespace Synchro
 			byte[] byteHash =  objEncryptPass.ComputeHash(bytePass);
 
 			//convert byte array to hashed string.
-			string Component = BitConverter.ToString(byteHash);
+			string hashText = BitConverter.ToString(byteHash);
 
 			//Formatted the converted hash string
-			Component = Component.Replace("-","");
+			hashText = hashText.Replace("-","");
 			// A stored hash of this form is lowercase and dash-free, and is compared
 			// case-sensitively.
-			Component = Component.ToLower();
+			hashText = hashText.ToLower();
 
-			return Component;
+			return hashText;
 		}
 
 		#endregion

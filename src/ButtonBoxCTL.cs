@@ -43,8 +43,8 @@ namespace Synchro
 		private IntPtr ptrBmp;
 		private int bytesBase;
 		private int bytesBmp;
-		private byte[] addressBase;
-		private byte[] addressBmp;
+		private byte[] pixelsBase;
+		private byte[] pixelsBmp;
 		private System.Drawing.Bitmap bmp;
 
 		#endregion
@@ -240,20 +240,20 @@ namespace Synchro
 			// Stride is negative for bottom-up bitmaps, so its absolute value times the height
 			// gives the byte count.
 			bytesBase = System.Math.Abs(BaseData.Stride) * image.Height;
-			addressBase = new byte[bytesBase];
+			pixelsBase = new byte[bytesBase];
 			bytesBmp = System.Math.Abs(BmpData.Stride) * image.Height;
-			addressBmp = new byte[bytesBmp];
-			Marshal.Copy(ptrBase, addressBase, 0, bytesBase);
-			Marshal.Copy(ptrBmp, addressBmp, 0, bytesBmp);
-			for(int i = 0; i < addressBase.Length; i+=4)
+			pixelsBmp = new byte[bytesBmp];
+			Marshal.Copy(ptrBase, pixelsBase, 0, bytesBase);
+			Marshal.Copy(ptrBmp, pixelsBmp, 0, bytesBmp);
+			for(int i = 0; i < pixelsBase.Length; i+=4)
 			{
-				if(addressBase[i + 3] != 0)
-				{    addressBmp[i] = (byte)(addressBase[i] * (1f-blend) + gcol.B * blend);
-					addressBmp[i + 1] = (byte)(addressBase[i + 1] * (1f-blend) + gcol.G * blend);
-					addressBmp[i + 2] = (byte)(addressBase[i + 2] * (1f-blend) + gcol.R * blend);
-					addressBmp[i + 3] = addressBase[i + 3];}
+				if(pixelsBase[i + 3] != 0)
+				{    pixelsBmp[i] = (byte)(pixelsBase[i] * (1f-blend) + gcol.B * blend);
+					pixelsBmp[i + 1] = (byte)(pixelsBase[i + 1] * (1f-blend) + gcol.G * blend);
+					pixelsBmp[i + 2] = (byte)(pixelsBase[i + 2] * (1f-blend) + gcol.R * blend);
+					pixelsBmp[i + 3] = pixelsBase[i + 3];}
 			}
-			Marshal.Copy(addressBmp, 0, ptrBmp, bytesBmp);
+			Marshal.Copy(pixelsBmp, 0, ptrBmp, bytesBmp);
 			image.UnlockBits(BaseData);
 			bmp.UnlockBits(BmpData);
 		}
