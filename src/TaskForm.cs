@@ -447,12 +447,11 @@ namespace Synchro
         }
 
         /// <summary>
-        /// Removes every space, tab, CR and LF, not just the ones at the ends. For example, " my
-        /// file.txt" becomes "myfile.txt".
+        /// Drops spaces, tabs, CR and LF at both ends; a space inside a file name belongs to the
+        /// pattern. For example, " my file.txt" becomes "my file.txt".
         /// </summary>
         private string RemoveSpace(string str)
         {
-            // Only the ends are trimmed; a space inside a file name belongs to the pattern.
             return str.Trim(' ', '\t', '\r', '\n');
         }
 
